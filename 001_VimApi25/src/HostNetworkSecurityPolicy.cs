@@ -3,7 +3,7 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
-namespace VimApi_25 {
+namespace VimApi25 {
     [GeneratedCode("wsdl", "2.0.50727.42")]
     [DebuggerStepThrough()]
     [DesignerCategory("code")]

@@ -3,7 +3,7 @@
  * once through Utils.GetMoProperty and then cached; a null reply is asked for again on the next
  * read.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

@@ -3,7 +3,7 @@
  * read from the server on first access and then kept for the object's lifetime. DatastoreHostMount
  * exposes its key reference, converted through Utils, over the wrapped mount data.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

@@ -1,7 +1,7 @@
 /*
  * Adds no members; a folder uses only ManagedEntity's name, status and parent.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

@@ -4,7 +4,7 @@
  * results.
  */
 using System;
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

@@ -7,7 +7,7 @@
  * arrays of wrappers are converted through Utils on each access.
  */
 using System;
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

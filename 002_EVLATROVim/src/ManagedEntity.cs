@@ -3,7 +3,7 @@
  * the server through the client.
  */
 using System;
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

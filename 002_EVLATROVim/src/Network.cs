@@ -2,7 +2,7 @@
  * Wraps a server network: its host and virtual machine references and its summary are fetched once
  * through Utils.GetMoProperty and cached. NetworkSummary exposes the wrapped accessible flag.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

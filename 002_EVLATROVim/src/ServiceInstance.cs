@@ -2,7 +2,7 @@
  * Exposes the client's ServiceContent through a service-instance wrapper; the method simply
  * returns that client property.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

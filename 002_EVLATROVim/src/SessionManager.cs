@@ -2,7 +2,7 @@
  * Logs in to the server with a base64 token and wraps the returned session; SOAP errors that carry
  * a server fault are turned into VimException.
  */
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

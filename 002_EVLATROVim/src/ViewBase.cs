@@ -4,7 +4,7 @@
  * and the static helpers build a property filter that asks for every property of one object.
  */
 using System;
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim

@@ -7,7 +7,7 @@
  * expect.
  */
 using System;
-using CSLogger;
+using EVLATROTools;
 using VimApi25;
 
 namespace EVLATRO.Vim
