@@ -20,8 +20,8 @@ public class ArrayUpdateSpec: DynamicData {
     }
 
     public ArrayUpdateOperation operation {
-       get { return ((VimApi25.ArrayUpdateSpec)this.vim).operation; }
-       set { ((VimApi25.ArrayUpdateSpec)this.vim).operation = value; }
+       get { return (ArrayUpdateOperation)((VimApi25.ArrayUpdateSpec)this.vim).operation; }
+       set { ((VimApi25.ArrayUpdateSpec)this.vim).operation = (VimApi25.ArrayUpdateOperation)value; }
     }
 
     public object removeKey {

@@ -83,8 +83,8 @@ namespace EVLATRO.Vim
 
         public VirtualMachinePowerState PowerState
         {
-            get { return ((VimApi25.VirtualMachineRuntimeInfo)vim).powerState; }
-            set { ((VimApi25.VirtualMachineRuntimeInfo)vim).powerState = value; }
+            get { return (VirtualMachinePowerState)((VimApi25.VirtualMachineRuntimeInfo)vim).powerState; }
+            set { ((VimApi25.VirtualMachineRuntimeInfo)vim).powerState = (VimApi25.VirtualMachinePowerState)value; }
         }
     }
 
@@ -648,8 +648,8 @@ namespace EVLATRO.Vim
         /// </summary>
         public TaskInfoState State
         {
-            get { return ((VimApi25.TaskInfo)vim).state; }
-            set { ((VimApi25.TaskInfo)vim).state = value; }
+            get { return (TaskInfoState)((VimApi25.TaskInfo)vim).state; }
+            set { ((VimApi25.TaskInfo)vim).state = (VimApi25.TaskInfoState)value; }
         }
 
         public Nullable<int> Progress

@@ -207,8 +207,8 @@ namespace EVLATRO.Vim {
         }
     
         public FibreChannelPortType PortType {
-            get { return ((VimApi25.HostFibreChannelHba)vim).portType; }
-            set { ((VimApi25.HostFibreChannelHba)vim).portType = value; }
+            get { return (FibreChannelPortType)((VimApi25.HostFibreChannelHba)vim).portType; }
+            set { ((VimApi25.HostFibreChannelHba)vim).portType = (VimApi25.FibreChannelPortType)value; }
         }
     
         public long PortWorldWideName {

@@ -33,8 +33,8 @@ namespace EVLATRO.Vim
       /// </summary>
       public ManagedEntityStatus overallStatus
       {
-         set { ((VimApi25.ResourcePoolRuntimeInfo)vim).overallStatus = value; }
-         get { return ((VimApi25.ResourcePoolRuntimeInfo)vim).overallStatus; }
+         set { ((VimApi25.ResourcePoolRuntimeInfo)vim).overallStatus = (VimApi25.ManagedEntityStatus)value; }
+         get { return (ManagedEntityStatus)((VimApi25.ResourcePoolRuntimeInfo)vim).overallStatus; }
       }
    }
 }

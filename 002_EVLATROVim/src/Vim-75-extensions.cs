@@ -440,8 +440,8 @@ namespace EVLATRO.Vim
 		}
 
 		public SharesLevel Level {
-			get { return ((VIM.SharesInfo)vim).level; }
-			set { ((VIM.SharesInfo)vim).level = value; }
+			get { return (SharesLevel)((VIM.SharesInfo)vim).level; }
+			set { ((VIM.SharesInfo)vim).level = (VimApi25.SharesLevel)value; }
 		}
 		public Int32 Shares {
 			get { return ((VIM.SharesInfo)vim).shares; }
@@ -718,8 +718,8 @@ namespace EVLATRO.Vim
 			set { ((VIM.HostListSummary)vim).config = (VIM.HostConfigSummary)Utils.EVLATROToVim(value); }
 		}
 		public ManagedEntityStatus OverallStatus {
-			get { return ((VIM.HostListSummary)vim).overallStatus; }
-			set { ((VIM.HostListSummary)vim).overallStatus = value; }
+			get { return (ManagedEntityStatus)((VIM.HostListSummary)vim).overallStatus; }
+			set { ((VIM.HostListSummary)vim).overallStatus = (VimApi25.ManagedEntityStatus)value; }
 		}
 		public HostRuntimeInfo Runtime {
 			get { return (HostRuntimeInfo)Utils.VimToEVLATRO(((VIM.HostListSummary)vim).runtime); }
@@ -747,12 +747,12 @@ namespace EVLATRO.Vim
 		}
 
 		public HostSystemConnectionState ConnectionState {
-			get { return ((VIM.HostRuntimeInfo)vim).connectionState; }
-			set { ((VIM.HostRuntimeInfo)vim).connectionState = value; }
+			get { return (HostSystemConnectionState)((VIM.HostRuntimeInfo)vim).connectionState; }
+			set { ((VIM.HostRuntimeInfo)vim).connectionState = (VimApi25.HostSystemConnectionState)value; }
 		}
 		public HostSystemPowerState PowerState {
-			get { return ((VIM.HostRuntimeInfo)vim).powerState; }
-			set { ((VIM.HostRuntimeInfo)vim).powerState = value; }
+			get { return (HostSystemPowerState)((VIM.HostRuntimeInfo)vim).powerState; }
+			set { ((VIM.HostRuntimeInfo)vim).powerState = (VimApi25.HostSystemPowerState)value; }
 		}
 	}
 

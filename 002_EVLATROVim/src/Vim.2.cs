@@ -581,13 +581,13 @@ namespace EVLATRO.Vim
 			// Returns null when fileOperationSpecified is false. Otherwise the proxy value goes
 			// through Utils.VimToEVLATRO and is cast to the wrapper enum.
 			get { if (((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified) return new System.Nullable<VirtualDeviceConfigSpecFileOperation>((VirtualDeviceConfigSpecFileOperation)Utils.VimToEVLATRO(((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation)); return default(System.Nullable<VirtualDeviceConfigSpecFileOperation>); }
-			set { ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified = value.HasValue; if (value.HasValue) ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation = value.Value; }
+			set { ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified = value.HasValue; if (value.HasValue) ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation = (VimApi25.VirtualDeviceConfigSpecFileOperation)value.Value; }
 		}
 		public System.Nullable<VirtualDeviceConfigSpecOperation> Operation { //tns:VirtualDeviceConfigSpecOperation
 			// Returns null when operationSpecified is false. Setting null clears the flag, so no
 			// operation is sent and the previous operation value stays in the proxy unused.
-			get { if (((VimApi25.VirtualDeviceConfigSpec)vim).operationSpecified) return new System.Nullable<VirtualDeviceConfigSpecOperation>(((VimApi25.VirtualDeviceConfigSpec)vim).operation); return default(System.Nullable<VirtualDeviceConfigSpecOperation>); }
-			set { ((VimApi25.VirtualDeviceConfigSpec)vim).operationSpecified = value.HasValue; if (value.HasValue) ((VimApi25.VirtualDeviceConfigSpec)vim).operation = value.Value; }
+			get { if (((VimApi25.VirtualDeviceConfigSpec)vim).operationSpecified) return new System.Nullable<VirtualDeviceConfigSpecOperation>((VirtualDeviceConfigSpecOperation)((VimApi25.VirtualDeviceConfigSpec)vim).operation); return default(System.Nullable<VirtualDeviceConfigSpecOperation>); }
+			set { ((VimApi25.VirtualDeviceConfigSpec)vim).operationSpecified = value.HasValue; if (value.HasValue) ((VimApi25.VirtualDeviceConfigSpec)vim).operation = (VimApi25.VirtualDeviceConfigSpecOperation)value.Value; }
 		}
 	}
 }

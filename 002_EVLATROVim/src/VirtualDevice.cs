@@ -209,8 +209,8 @@ namespace EVLATRO.Vim
 		/// </summary>
 		public VirtualSCSISharing SharedBus
 		{
-			get { return ((VimApi25.VirtualSCSIController)vim).sharedBus; }
-			set { ((VimApi25.VirtualSCSIController)vim).sharedBus = value; }
+			get { return (VirtualSCSISharing)((VimApi25.VirtualSCSIController)vim).sharedBus; }
+			set { ((VimApi25.VirtualSCSIController)vim).sharedBus = (VimApi25.VirtualSCSISharing)value; }
 		}
 	}
 

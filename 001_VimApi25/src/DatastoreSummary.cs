@@ -1,0 +1,36 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class DatastoreSummary : DynamicData {
+        
+        private bool accessibleField;
+        
+        private long capacityField;
+        
+        public bool accessible {
+            get {
+                return this.accessibleField;
+            }
+            set {
+                this.accessibleField = value;
+            }
+        }
+        
+        public long capacity {
+            get {
+                return this.capacityField;
+            }
+            set {
+                this.capacityField = value;
+            }
+        }
+    }
+}

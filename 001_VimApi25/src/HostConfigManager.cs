@@ -1,0 +1,36 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class HostConfigManager : DynamicData {
+        
+        private ManagedObjectReference storageSystemField;
+        
+        private ManagedObjectReference networkSystemField;
+        
+        public ManagedObjectReference storageSystem {
+            get {
+                return this.storageSystemField;
+            }
+            set {
+                this.storageSystemField = value;
+            }
+        }
+        
+        public ManagedObjectReference networkSystem {
+            get {
+                return this.networkSystemField;
+            }
+            set {
+                this.networkSystemField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class HostRuntimeInfo : DynamicData {
+        
+        private HostSystemConnectionState connectionStateField;
+        
+        private HostSystemPowerState powerStateField;
+        
+        public HostSystemConnectionState connectionState {
+            get {
+                return this.connectionStateField;
+            }
+            set {
+                this.connectionStateField = value;
+            }
+        }
+        
+        public HostSystemPowerState powerState {
+            get {
+                return this.powerStateField;
+            }
+            set {
+                this.powerStateField = value;
+            }
+        }
+    }
+}

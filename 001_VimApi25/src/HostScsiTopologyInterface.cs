@@ -1,0 +1,37 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class HostScsiTopologyInterface : DynamicData {
+        
+        private string adapterField;
+        
+        private HostScsiTopologyTarget[] targetField;
+        
+        public string adapter {
+            get {
+                return this.adapterField;
+            }
+            set {
+                this.adapterField = value;
+            }
+        }
+        
+        [XmlElement("target")]
+        public HostScsiTopologyTarget[] target {
+            get {
+                return this.targetField;
+            }
+            set {
+                this.targetField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class HostVmfsVolume : HostFileSystemVolume {
+        
+        private HostScsiDiskPartition[] extentField;
+        
+        [XmlElement("extent")]
+        public HostScsiDiskPartition[] extent {
+            get {
+                return this.extentField;
+            }
+            set {
+                this.extentField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class PropertyFilterSpec : DynamicData {
+        
+        private ObjectSpec[] objectSetField;
+        
+        private PropertySpec[] propSetField;
+        
+        [XmlElement("objectSet")]
+        public ObjectSpec[] objectSet {
+            get {
+                return this.objectSetField;
+            }
+            set {
+                this.objectSetField = value;
+            }
+        }
+        
+        [XmlElement("propSet")]
+        public PropertySpec[] propSet {
+            get {
+                return this.propSetField;
+            }
+            set {
+                this.propSetField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [XmlInclude(typeof(InvalidLocale))]
+    [XmlInclude(typeof(InvalidLogin))]
+    [XmlInclude(typeof(NoPermission))]
+    [XmlInclude(typeof(NotSupported))]
+    [XmlInclude(typeof(RuntimeFault))]
+    [XmlInclude(typeof(SSPIChallenge))]
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class VimFault : MethodFault {
+    }
+}

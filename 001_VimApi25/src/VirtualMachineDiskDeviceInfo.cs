@@ -1,0 +1,26 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [XmlInclude(typeof(VirtualMachineScsiDiskDeviceInfo))]
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class VirtualMachineDiskDeviceInfo : VirtualMachineTargetInfo {
+        
+        private long capacityField;
+        
+        public long capacity {
+            get {
+                return this.capacityField;
+            }
+            set {
+                this.capacityField = value;
+            }
+        }
+    }
+}

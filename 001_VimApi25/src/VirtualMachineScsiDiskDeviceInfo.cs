@@ -1,0 +1,25 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace VimApi25 {
+    [GeneratedCode("wsdl", "2.0.50727.42")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "urn:vim25")]
+    [Serializable()]
+    public class VirtualMachineScsiDiskDeviceInfo : VirtualMachineDiskDeviceInfo {
+        
+        private HostScsiDisk diskField;
+        
+        public HostScsiDisk disk {
+            get {
+                return this.diskField;
+            }
+            set {
+                this.diskField = value;
+            }
+        }
+    }
+}
