@@ -8,6 +8,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -e /u
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus >/dev/null
 fi
+stubs/Lab/makecert.sh
 for mk in stubs/*/Makefile; do [ -e "$mk" ] && make -s -C "$(dirname "$mk")"; done
 dotnet build -nologo -v q SolteDex.slnx
 if [ "${1:-}" = test ]; then
