@@ -11,7 +11,6 @@ using Microsoft.ManagementConsole;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using IXVEVO.SolteDex.SAN.AuthenticationConsole.Properties;
 
 namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 {

@@ -510,6 +510,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         #endregion
 
         #region private data
+        public const string VMWARE_VPXD_SERVICE_NAME = "vpxd";
         private const string m_strNetworkRegistryBaseKeyName = "SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\Interfaces";
         private List<IpAddress> m_LocalDiscoveryNetworkList = new List<IpAddress>();
         private bool m_bDiscoverCacheLoaded = false;

@@ -57,7 +57,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
                 return;
             }
-            m_dbgLogger.Log(msg, Severity.INFORM);
+            m_dbgLogger.Log(msg, Severity.Information);
         }
 
         static public void LogWarning(string msg)
@@ -66,7 +66,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
                 return;
             }
-            m_dbgLogger.Log(msg, Severity.WRN);
+            m_dbgLogger.Log(msg, Severity.Warning);
         }
 
         static public void LogError(string msg)
@@ -75,7 +75,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
                 return;
             }
-            m_dbgLogger.Log(msg, Severity.ERR);
+            m_dbgLogger.Log(msg, Severity.Error);
         }
 
         static public void LogError(Exception x)
@@ -84,7 +84,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
                 return;
             }
-            m_dbgLogger.Log(x.Message + x.StackTrace, Severity.ERR);
+            m_dbgLogger.Log(x.Message + x.StackTrace, Severity.Error);
         }
 
         static public void LogError(string msg, Exception x)

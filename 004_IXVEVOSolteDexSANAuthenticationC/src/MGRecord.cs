@@ -242,7 +242,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             return recordString;
         }
 
-        public enum DialogType { New, Properties, Wizard };
+        public enum DialogType { New, Properties, Wizard, eType_Add = New };
 
         /// <summary>
         /// Only the credential record is saved; the status and default flag stay in this object.

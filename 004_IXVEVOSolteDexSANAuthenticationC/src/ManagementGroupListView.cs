@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Threading;
-using IXVEVO.SolteDex.SAN.AuthenticationConsole.Properties;
 
 namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 {
@@ -407,7 +406,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 // firstly, ldad the default creedentials if they exist..
                 EvlatroCredentialRecord pRec = new EvlatroCredentialRecord();
                 // A return of 0 is taken as the default record being present.
-                if (EvlatroCredentialCache.getDefaultCredentials(ref pRec) == 0)
+                if (EvlatroCredentialCache.getDefaultCredentials(out pRec) == 0)
                 {
                     MGRecord pMGRec = new MGRecord(pRec);
                     // AddToNodeCollection takes m_lockNodeList again on this same thread, which

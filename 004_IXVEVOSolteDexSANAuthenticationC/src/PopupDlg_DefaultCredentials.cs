@@ -120,7 +120,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         private void recursiveControlCheck(Control.ControlCollection controls, ref bool valid)
         {
             // Walks child controls depth-first and stops at the first control with error text.
-            foreach (Control con in controls)
+            foreach (Control con in new System.Collections.ArrayList(controls))
             {
                 string error = errorProvider1.GetError(con);
                 if (error.Length > 0)

@@ -341,7 +341,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         /// </summary>
         private void recursiveControlCheck(Control.ControlCollection controls, ref bool valid)
         {
-            foreach (Control control in controls)
+            foreach (Control control in new System.Collections.ArrayList(controls))
             {
                 String s = errorProvider1.GetError(control);
                 if (s.Length > 0)

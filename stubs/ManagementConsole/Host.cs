@@ -32,6 +32,12 @@ namespace ManagementConsoleHost
                     strPath = (string)key.GetValue("Assembly");
                 }
             }
+            // The snap-in's dependencies, also those found by name only, come from its folder.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string strDependency = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(strPath)), new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(strDependency) ? Assembly.LoadFrom(strDependency) : null;
+            };
             foreach (Type type in Assembly.LoadFrom(strPath).GetTypes())
             {
                 if (typeof(SnapIn).IsAssignableFrom(type) && type.IsDefined(typeof(SnapInSettingsAttribute), false))
@@ -96,11 +102,11 @@ namespace ManagementConsoleHost
         {
             m_snapIn = snapIn;
             Text = snapIn.RootNode.DisplayName;
-            Size = new Size(900, 500);
+            Size = new Size(1080, 500);
             m_smallImages.TransparentColor = snapIn.SmallImages.TransparentColor;
             m_smallImages.Images.AddRange(snapIn.SmallImages.ToArray());
 
-            TreeView wndTree = new TreeView { Dock = DockStyle.Left, Width = 200 };
+            TreeView wndTree = new TreeView { Dock = DockStyle.Left, Width = 160 };
             wndTree.Nodes.Add(snapIn.RootNode.DisplayName);
             m_wndActions.Dock = DockStyle.Right;
             m_wndActions.Width = 240;
@@ -135,8 +141,6 @@ namespace ManagementConsoleHost
                 MessageView messageView = (MessageView)view;
                 Label wndMessage = new Label { Dock = DockStyle.Fill, Padding = new Padding(20), Font = new Font(Font.FontFamily, 11) };
                 wndMessage.Text = messageView.Title + "\n\n" + messageView.BodyText;
-                wndMessage.Image = SystemIcons.Error.ToBitmap();
-                wndMessage.ImageAlign = ContentAlignment.TopLeft;
                 Controls.Add(wndMessage);
                 wndMessage.BringToFront();
             }

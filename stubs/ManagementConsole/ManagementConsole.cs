@@ -124,12 +124,10 @@ namespace Microsoft.ManagementConsole
         public Action(string displayTitle, string description, int imageIndex, object tag)
         {
             DisplayTitle = displayTitle;
-            Description = description;
             ImageIndex = imageIndex;
             Tag = tag;
         }
         public string DisplayTitle { get; private set; }
-        public string Description { get; private set; }
         public int ImageIndex { get; private set; }
         public object Tag { get; private set; }
     }
@@ -145,7 +143,7 @@ namespace Microsoft.ManagementConsole
         public string DisplayName { get; set; }
     }
 
-    public enum MmcListViewOptions { None, ExcludeScopeNodes }
+    public enum MmcListViewOptions { ExcludeScopeNodes }
 
     public class MmcListViewDescription : ViewDescription
     {

@@ -1,0 +1,117 @@
+/*
+ * The input rules the console jobs rest on, through the first commit's dialogs: the address list
+ * refuses a malformed address, the credential dialogs refuse empty and mismatched passwords, and
+ * the preferences dialog refuses a non-local folder and leaves an unparsable log size unsaved.
+ */
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EVLATROTools;
+using IXVEVO.SolteDex.SAN.AuthenticationConsole;
+using Xunit;
+using static Tests.AuthenticationConsole.ConsoleTest;
+
+namespace Tests.AuthenticationConsole
+{
+    [Collection("Console")]
+    public class ConsoleRuleTests
+    {
+        /// <summary>
+        /// Enters each password pair, presses OK and returns, per pair, whether the dialog stayed
+        /// open and the error shown beside the first password box that has one.
+        /// </summary>
+        static List<string> PasswordErrors(Form dialog, params string[] passwords)
+        {
+            List<string> errors = new List<string>();
+            Dialogs(() => dialog.ShowDialog(), f =>
+            {
+                foreach (Control name in f.Controls.Find("m_wndEdit_MGName", true))
+                    name.Text = "GroupA";
+                Enter(f, "m_wndEdit_UserName", "admin");
+                for (int i = 0; i < passwords.Length; i += 2)
+                {
+                    Enter(f, "m_wndEdit_Password1", passwords[i]);
+                    Enter(f, "m_wndEdit_Password2", passwords[i + 1]);
+                    Press(f, "m_wndBtn_OK");
+                    string strError = ErrorOf(Get<TextBox>(f, "m_wndEdit_Password1")) + ErrorOf(Get<TextBox>(f, "m_wndEdit_Password2"));
+                    errors.Add((f.Visible ? "open: " : "closed: ") + strError);
+                }
+                Press(f, "m_wndBtn_Cancel");
+            });
+            return errors;
+        }
+
+        /// <summary>The error text the box's dialog or user control shows beside it.</summary>
+        static string ErrorOf(Control box)
+        {
+            for (Control owner = box.Parent; ; owner = owner.Parent)
+            {
+                FieldInfo field = owner.GetType().GetField("errorProvider1", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return ((ErrorProvider)field.GetValue(owner)).GetError(box);
+            }
+        }
+
+        [Fact]
+        public void AddressList_RefusesMalformedAddress()
+        {
+            PopupDlg_IpAddressList dialog = new PopupDlg_IpAddressList(null);
+            bool bRefused = false;
+            Dialogs(() => dialog.ShowDialog(), f =>
+            {
+                Enter(f, "m_wndEdit_IpAddrList", "10.0.0.1, 10.0.300.2");
+                Press(f, "m_wndBtn_OK");
+                bRefused = f.Visible;
+                Enter(f, "m_wndEdit_IpAddrList", "10.0.0.1, 10.0.0.2");
+                Press(f, "m_wndBtn_OK");
+            });
+            Assert.True(bRefused);
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(new[] { "10.0.0.1", "10.0.0.2" }, dialog.GetIPAddressList());
+        }
+
+        [Fact]
+        public void DefaultCredentials_RefuseEmptyAndMismatchedPasswords()
+        {
+            MGRecord pRec = new MGRecord();
+            pRec.SetIsDefaultCredentials();
+            PopupDlg_DefaultCredentials dialog = new PopupDlg_DefaultCredentials();
+            dialog.LoadRecord(pRec);
+            Assert.Equal(new[] { "open: " + LocalizedStrings.IncorrectFormat, "open: " + LocalizedStrings.PasswordsNoMatch },
+                         PasswordErrors(dialog, "", "", "secret1", "secret2"));
+            Assert.Equal("", pRec.Password);
+        }
+
+        [Fact]
+        public void GroupCredentials_RefuseEmptyAndMismatchedPasswords()
+        {
+            ClearKey(EVLATRORegistry.PRODUCT_KEY);
+            PopupDlg_MGProperties dialog = new PopupDlg_MGProperties();
+            dialog.LoadRecord(null);
+            Assert.Equal(new[] { "open: " + LocalizedStrings.IncorrectFormat, "open: " + LocalizedStrings.PasswordsNoMatch },
+                         PasswordErrors(dialog, "", "", "secret1", "secret2"));
+            Assert.Equal("", dialog.m_pMGRec.Password);
+        }
+
+        [Fact]
+        public void Preferences_RefuseNonLocalFolder_LeaveBadSizeUnsaved()
+        {
+            ClearKey(EVLATRORegistry.PRODUCT_KEY);
+            bool bRefused = false;
+            Dialogs(() => new PopupDlg_StoreVirtualPreferences().ShowDialog(), f =>
+            {
+                Enter(f, "m_wndEdit_SupportLogsDirectory", @"\\server\share\logs");
+                Press(f, "m_wndBtn_OK");
+                bRefused = f.Visible;
+                Enter(f, "m_wndEdit_SupportLogsDirectory", Path.GetTempPath());
+                Enter(f, "m_wndCB_MaxLogFileSize", "abc");
+                Press(f, "m_wndBtn_OK");
+            });
+            Assert.True(bRefused);
+            Assert.Equal(Path.GetTempPath(), EVLATRORegistry.AASM_GetSupportLogDirectory());
+            Assert.Equal(10, EVLATRORegistry.AASM_GetMaxSupportLogSize_MB());
+            ClearKey(EVLATRORegistry.PRODUCT_KEY);
+        }
+    }
+}
