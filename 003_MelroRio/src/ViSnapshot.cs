@@ -427,7 +427,7 @@ namespace MelroRio
                     MelroRioLog.LogMessage("Connecting to VC Server on port: " + vcPort.ToString());
                     // The address is the local machine every time; only the port comes from the
                     // registry.
-                    m_viClient.Connect("127.0.0.1", CommunicationProtocol.HTTPS, vcPort);
+                    m_viClient.Connect("127.0.0.1", CommunicationProtocol.Https, vcPort);
                     MelroRioLog.LogMessage("VcsConnect - Connected to server on port: " + vcPort.ToString());
                 }
                 catch (System.Exception ex)
@@ -1743,9 +1743,9 @@ namespace MelroRio
                         if (scsiTopoTarget.Transport is HostFibreChannelTargetTransport)
                         {
                             MelroRioLog.LogMessage("GetEvlatroVolumes - HostFibreChannelTargetTransport");
-                            // Without a login from SetMgCredentials a Fibre Channel target yields
-                            // nothing and the search goes on.
-                            if (!String.IsNullOrEmpty(m_mgLogin))
+                            // Only a Fibre Channel target that exposes lunKey yields the login;
+                            // without a login from SetMgCredentials the search goes on.
+                            if (!String.IsNullOrEmpty(m_mgLogin) && Array.Exists(scsiTopoTarget.Lun, l => l.ScsiLun == lunKey))
                             {
                                 MelroRioLog.LogMessage("GetEvlatroVolumes - login provided by a client");
                                 string strTargetIp = m_mgLogin;
