@@ -3,8 +3,8 @@
  * shared credentials control shows each page, and the wizard tracks which records were tested
  * successfully. Initialize must run before the form loads, because OnLoad reads the record list,
  * shows the first record and offers any cached default credentials. Back, Next and Skip move a
- * current node through a linked list, and Next and Skip record test results when they leave a
- * page. Done hands the whole list to a summary dialog and adopts its result, and
+ * current node through a linked list, and Next, Skip and Done record test results when they leave
+ * a page. Done hands the whole list to a summary dialog and adopts its result, and
  * GetProcessedRecords afterwards returns only the records that tested successfully.
  */
 using System;
@@ -257,8 +257,8 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
 
         /// <summary>
-        /// Returns records in wizard order whose flag was set by MoveToNextNode, or an empty list
-        /// if none qualify.
+        /// Returns records in wizard order whose flag was set by MoveToNextNode or Done, or an empty
+        /// list if none qualify.
         /// </summary>
         public List<MGRecord> GetProcessedRecords()
         {
@@ -328,6 +328,10 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             }
             else
             {
+                // Done leaves the current page too, so its test result is recorded as on Next.
+                if (m_pCurNode != null && m_pCtrl_MGCredentials.m_bWasModifiedOrTested)
+                    m_pCurNode.Value.m_bIsTested = m_pCurNode.Value.m_pMGRec.IsTestedSuccessfully();
+
                 PopupDlg_CredentialWizardSummary pDlg = new PopupDlg_CredentialWizardSummary();
                 // The summary receives every record, tested or not, and its DialogResult becomes
                 // this wizard's result.
@@ -397,7 +401,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         /// </summary>
         public MGRecord     m_pMGRec            = null;
         /// <summary>
-        /// Set only when leaving a page forward. GetProcessedRecords filters on it.
+        /// Set when leaving a page forward or with Done. GetProcessedRecords filters on it.
         /// </summary>
         public bool         m_bIsTested         = false;
 

@@ -1,10 +1,14 @@
 /*
- * The input rules the console jobs rest on, through the first commit's dialogs: the address list
- * refuses a malformed address, the credential dialogs refuse empty and mismatched passwords, and
- * the preferences dialog refuses a non-local folder and leaves an unparsable log size unsaved.
+ * The rules the console jobs rest on, through the first commit's dialogs and GaucheService: the
+ * address list refuses a malformed address, the credential dialogs refuse empty and mismatched
+ * passwords, the preferences dialog refuses a non-local folder and leaves an unparsable log size
+ * unsaved, the vCenter dialog refuses a port outside 1-65535 or not a number; and, against the
+ * Lab, a credential test fails when the address belongs to a group of another name, passes for a
+ * domain user without permissions, and a non-full permission is a permission error.
  */
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EVLATROTools;
@@ -112,6 +116,71 @@ namespace Tests.AuthenticationConsole
             Assert.Equal(Path.GetTempPath(), EVLATRORegistry.AASM_GetSupportLogDirectory());
             Assert.Equal(10, EVLATRORegistry.AASM_GetMaxSupportLogSize_MB());
             ClearKey(EVLATRORegistry.PRODUCT_KEY);
+        }
+
+        [Fact]
+        public void VCenterPort_RefusesOutOfRangeAndNotANumber()
+        {
+            ClearKey(EVLATRORegistry.PRODUCT_KEY);
+            EVLATRORegistry.AASM_SetVCenterPort(8443);
+            List<string> shown = new List<string>();
+            Dialogs(() => new PopupDlg_VMWarePreferences().ShowDialog(), f =>
+            {
+                Get<CheckBox>(f, "m_wndChk_EnableMemorySnap").Checked = true;
+                foreach (string strPort in new[] { "0", "65536", "44x" })
+                {
+                    Enter(f, "m_wndEdit_HttpsPort", strPort);
+                    Press(f, "m_wndBtn_OK");
+                    shown.Add((f.Visible ? "open " : "closed ") + Get<TextBox>(f, "m_wndEdit_HttpsPort").Text);
+                }
+                Press(f, "m_wndBtn_Cancel");
+            }, Answer(DialogResult.OK), Answer(DialogResult.OK), Answer(DialogResult.OK));
+            Assert.Equal(Enumerable.Repeat("open 8443", 3), shown);
+            Assert.Equal(8443, EVLATRORegistry.AASM_GetVCenterPort());
+            Assert.False(EVLATRORegistry.AASM_IsMemorySnapshotsEnabled());
+        }
+
+        static bool TestAgainstLab(string strGroup, string strUser, string strPassword, string strAddress, out string strPermissions, out string strResults)
+        {
+            MGRecord pRec = new MGRecord();
+            pRec.Initialize(strGroup, strUser, strPassword, new List<string> { strAddress });
+            return GaucheService.testCredentials(pRec, out strPermissions, out strResults);
+        }
+
+        [Fact]
+        public void CredentialTest_FailsForAddressOfGroupWithAnotherName()
+        {
+            string strPermissions, strResults;
+            Assert.False(TestAgainstLab("Gamma", "admin", "Beta-adm1n", "127.0.0.21", out strPermissions, out strResults));
+            Assert.Equal(LocalizedStrings.ErrorMsg_ManagmentGroupNameDoesNotMatch + "\r\n(Beta)", strResults);
+        }
+
+        [Fact]
+        public void CredentialTest_PassesForDomainUserWithoutPermissions()
+        {
+            string strPermissions, strResults;
+            Assert.True(TestAgainstLab("Alpha", "ops@lab.local", "Ops-d0main", "127.0.0.11", out strPermissions, out strResults), strResults);
+            Assert.Equal("fffr", strPermissions);
+        }
+
+        [Fact]
+        public void CredentialTest_NonFullPermissionIsPermissionError()
+        {
+            PopupDlg_MGProperties dialog = new PopupDlg_MGProperties();
+            dialog.LoadRecord(null);
+            string strShown = null;
+            bool bStillOpen = false;
+            Dialogs(() => dialog.ShowDialog(), f =>
+            {
+                Enter(f, "m_wndEdit_MGName", "Alpha");
+                TestCredentials(f, "viewer", "Alpha-v1ew");
+                strShown = Get<Label>(f, "m_wndLbl_TestResults").Text;
+                Press(f, "m_wndBtn_OK");
+                bStillOpen = f.Visible;
+                Press(f, "m_wndBtn_Cancel");
+            }, Addresses("127.0.0.11"));
+            Assert.Equal(LocalizedStrings.InsufficientPrivileges, strShown);
+            Assert.True(bStillOpen);
         }
     }
 }

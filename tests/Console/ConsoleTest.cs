@@ -1,15 +1,20 @@
 /*
  * Shared steps of the console tests: the registry keys the tests clear, stored credentials, the
- * snap-in loaded and its root view created the way the host stand-in does it, and a driver that
- * answers the modal dialogs an action opens (one step per dialog, run on the dialogs' thread).
- * The console tests share one registry and the UI thread, so their collection runs alone.
+ * host facts, the snap-in loaded and its root view created the way the host stand-in does it, a
+ * driver that answers the modal dialogs an action opens (one step per dialog, run on the dialogs'
+ * thread), and waits for the list view's worker. The console tests share one registry, the UI
+ * thread and one Lab (stubs/Lab, on free ports, libGauche pointed at its SAN side), so their
+ * collection runs alone.
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EVLATROTools;
 using IXVEVO.SolteDex.SAN.AuthenticationConsole;
+using Lab;
 using ManagementConsoleHost;
 using Microsoft.ManagementConsole;
 using Microsoft.Win32;
@@ -17,11 +22,22 @@ using Xunit;
 
 namespace Tests.AuthenticationConsole
 {
+    public sealed class ConsoleLab : IDisposable
+    {
+        public readonly LabHost Lab = LabHost.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "inventory.xml"), 0, 0);
+
+        public ConsoleLab() { Environment.SetEnvironmentVariable("LAB_SAN_PORT", Lab.SanPort.ToString()); }
+
+        public void Dispose() { Lab.Dispose(); }
+    }
+
     [CollectionDefinition("Console", DisableParallelization = true)]
-    public class ConsoleCollection { }
+    public class ConsoleCollection : ICollectionFixture<ConsoleLab> { }
 
     static class ConsoleTest
     {
+        public const string INTERFACES = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces";
+
         public static void ClearKey(string strKey)
         {
             Registry.LocalMachine.DeleteSubKeyTree(strKey, false);
@@ -32,6 +48,23 @@ namespace Tests.AuthenticationConsole
             EvlatroCredentialRecord pRec = new EvlatroCredentialRecord();
             pRec.Initialize(strGroup, strUser, strPassword, new List<string>(ips));
             pRec.Save();
+        }
+
+        /// <summary>What stubs/hostfacts.sh writes: the interface 127.0.0.1/255.0.0.0 and, with a
+        /// port, the vCenter service's key and the vCenter port setting.</summary>
+        public static void HostFacts(int iVCenterPort = 0)
+        {
+            using (RegistryKey nic = Registry.LocalMachine.CreateSubKey(INTERFACES + @"\{6A1F0C2E-0000-4000-8000-000000000001}"))
+            {
+                nic.SetValue("EnableDHCP", 0);
+                nic.SetValue("IPAddress", new[] { "127.0.0.1" });
+                nic.SetValue("SubnetMask", new[] { "255.0.0.0" });
+            }
+            if (iVCenterPort > 0)
+            {
+                Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + GaucheService.VMWARE_VPXD_SERVICE_NAME).Close();
+                EVLATRORegistry.AASM_SetVCenterPort(iVCenterPort);
+            }
         }
 
         public static SnapIn Load()
@@ -96,6 +129,47 @@ namespace Tests.AuthenticationConsole
             if (error != null)
                 throw error;
             Assert.Empty(pending);
+        }
+
+        /// <summary>Polls for up to 30 s, e.g. for the list view's worker to reach a state.</summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+                System.Threading.Thread.Sleep(100);
+        }
+
+        /// <summary>Waits until the view's worker has loaded its discovery cache (its pass 1).</summary>
+        public static void WaitForDiscovery(MmcListView view)
+        {
+            FieldInfo field = typeof(ManagementGroupListView).GetField("m_pGS", BindingFlags.NonPublic | BindingFlags.Instance);
+            WaitFor(((GaucheService)field.GetValue(view)).IsDiscoverCacheLoaded);
+        }
+
+        /// <summary>The status column of the row with that name.</summary>
+        public static string Status(MmcListView view, string strName)
+        {
+            return view.ResultNodes.Single(n => n.DisplayName == strName).SubItemDisplayNames[1];
+        }
+
+        /// <summary>Fills the credentials control's user and passwords and presses its Test; the
+        /// address list it opens needs an Addresses step.</summary>
+        public static void TestCredentials(Form form, string strUser, string strPassword)
+        {
+            Enter(form, "m_wndEdit_UserName", strUser);
+            Enter(form, "m_wndEdit_Password1", strPassword);
+            Enter(form, "m_wndEdit_Password2", strPassword);
+            Press(form, "m_wndBtn_Test");
+        }
+
+        /// <summary>Confirms the address list of a Test, with its addresses replaced when given.</summary>
+        public static Action<Form> Addresses(string strList = null)
+        {
+            return f =>
+            {
+                if (strList != null)
+                    Enter(f, "m_wndEdit_IpAddrList", strList);
+                Press(f, "m_wndBtn_OK");
+            };
         }
 
         public static T Get<T>(Form form, string strName) where T : Control
