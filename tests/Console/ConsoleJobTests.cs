@@ -146,6 +146,8 @@ namespace Tests.AuthenticationConsole
             ClearKey(EVLATRORegistry.PRODUCT_KEY);
             SnapIn snapIn = Load();
             MmcListView view = OpenView(snapIn, f => f.Close());
+            // The worker reads the stored credentials right after it discovers, before this record exists.
+            WaitForDiscovery(view);
 
             Run(snapIn, "CreateManagementGroup", f =>
             {
