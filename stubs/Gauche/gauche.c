@@ -114,10 +114,14 @@ static char *askLab(const char *request, char *why, size_t whyLen)
         return NULL;
     }
     setsockopt(fd, SOL_SOCKET, SO_RCVTIMEO, &timeout, sizeof timeout);
-    while (sent < total && (n = send(fd, request + sent, total - sent, MSG_NOSIGNAL)) > 0) sent += n;
+    /* Mono's thread-suspend signals interrupt these calls (a recv with a timeout is never
+     * restarted), so EINTR is retried. */
+    while (sent < total && ((n = send(fd, request + sent, total - sent, MSG_NOSIGNAL)) > 0 || (n < 0 && errno == EINTR)))
+        if (n > 0) sent += n;
     shutdown(fd, SHUT_WR);
     reply = malloc(cap);
-    while (reply && (n = recv(fd, reply + len, cap - len - 1, 0)) > 0) {
+    while (reply && ((n = recv(fd, reply + len, cap - len - 1, 0)) > 0 || (n < 0 && errno == EINTR))) {
+        if (n < 0) continue;
         len += n;
         if (cap - len < 2) reply = realloc(reply, cap *= 2);
     }
