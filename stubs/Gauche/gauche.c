@@ -88,6 +88,16 @@ static void logExchange(const char *request, const char *reply, int result)
     pthread_mutex_unlock(&g_logLock);
 }
 
+/* Mono's thread-suspend signals interrupt send and recv (a recv with a timeout is never
+ * restarted), so a call that failed with EINTR is retried for up to a minute from start. */
+static int interrupted(const struct timespec *start)
+{
+    struct timespec now;
+    if (errno != EINTR) return 0;
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    return now.tv_sec - start->tv_sec < 60;
+}
+
 /* One request, one reply: NULL (with why set) when the Lab cannot be reached. */
 static char *askLab(const char *request, char *why, size_t whyLen)
 {
@@ -95,6 +105,7 @@ static char *askLab(const char *request, char *why, size_t whyLen)
     int port = portText ? atoi(portText) : 0;
     struct sockaddr_in addr = { 0 };
     struct timeval timeout = { 60, 0 };
+    struct timespec start;
     size_t len = 0, cap = 4096, sent = 0, total = strlen(request);
     char *reply;
     ssize_t n;
@@ -114,13 +125,12 @@ static char *askLab(const char *request, char *why, size_t whyLen)
         return NULL;
     }
     setsockopt(fd, SOL_SOCKET, SO_RCVTIMEO, &timeout, sizeof timeout);
-    /* Mono's thread-suspend signals interrupt these calls (a recv with a timeout is never
-     * restarted), so EINTR is retried. */
-    while (sent < total && ((n = send(fd, request + sent, total - sent, MSG_NOSIGNAL)) > 0 || (n < 0 && errno == EINTR)))
+    clock_gettime(CLOCK_MONOTONIC, &start);
+    while (sent < total && ((n = send(fd, request + sent, total - sent, MSG_NOSIGNAL)) > 0 || (n < 0 && interrupted(&start))))
         if (n > 0) sent += n;
     shutdown(fd, SHUT_WR);
     reply = malloc(cap);
-    while (reply && ((n = recv(fd, reply + len, cap - len - 1, 0)) > 0 || (n < 0 && errno == EINTR))) {
+    while (reply && ((n = recv(fd, reply + len, cap - len - 1, 0)) > 0 || (n < 0 && interrupted(&start)))) {
         if (n < 0) continue;
         len += n;
         if (cap - len < 2) reply = realloc(reply, cap *= 2);

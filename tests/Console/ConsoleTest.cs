@@ -26,7 +26,12 @@ namespace Tests.AuthenticationConsole
     {
         public readonly LabHost Lab = LabHost.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "inventory.xml"), 0, 0);
 
-        public ConsoleLab() { Environment.SetEnvironmentVariable("LAB_SAN_PORT", Lab.SanPort.ToString()); }
+        public ConsoleLab()
+        {
+            Environment.SetEnvironmentVariable("LAB_SAN_PORT", Lab.SanPort.ToString());
+            // The Lab's servers and the views' workers, which sleep between passes, share the pool threads.
+            System.Threading.ThreadPool.SetMinThreads(32, 32);
+        }
 
         public void Dispose() { Lab.Dispose(); }
     }
@@ -94,32 +99,53 @@ namespace Tests.AuthenticationConsole
             Dialogs(() => SnapInHost.RunSelectionAction(view, action), dialogs);
         }
 
-        /// <summary>Runs act; each dialog it opens gets the next step, extra dialogs are closed.</summary>
+        /// <summary>Runs act; each dialog it opens gets the next step. A failing step, an extra dialog
+        /// or a dialog left open after its step closes the dialogs open then, and the error is thrown.</summary>
         public static void Dialogs(System.Action act, params Action<Form>[] steps)
         {
             Queue<Action<Form>> pending = new Queue<Action<Form>>(steps);
-            HashSet<Form> seen = new HashSet<Form>();
+            List<Form> seen = new List<Form>();
             Exception error = null;
+            int iRunning = 0, iIdleTicks = 0;
+            Action<Exception> fail = e =>
+            {
+                // Closes the dialogs under this one too, so that the action returns.
+                error = error ?? e;
+                foreach (Form d in Enumerable.Reverse(seen).Where(d => !d.IsDisposed && d.Visible))
+                    d.Close();
+            };
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
                 if (top == null)
+                {
+                    // With no step running, an open dialog would keep the action waiting for ever.
+                    Form open = seen.LastOrDefault(d => !d.IsDisposed && d.Visible);
+                    if (iRunning > 0 || open == null)
+                        iIdleTicks = 0;
+                    else if (++iIdleTicks == 10)
+                        fail(new Exception("Dialog left open: " + open.Text));
                     return;
+                }
                 seen.Add(top);
                 // Run outside the tick: the timer does not tick again until its handler returns.
                 top.BeginInvoke(new MethodInvoker(() =>
                 {
+                    iRunning++;
                     try
                     {
-                        if (pending.Count == 0)
+                        if (pending.Count == 0 || error != null)
                             throw new Exception("Unexpected dialog: " + top.Text);
                         pending.Dequeue()(top);
                     }
                     catch (Exception e)
                     {
-                        error = error ?? e;
-                        top.Close();
+                        fail(e);
+                    }
+                    finally
+                    {
+                        iRunning--;
                     }
                 }));
             };
