@@ -15,10 +15,16 @@ namespace EVLATROTools
     {
         public const string PRODUCT_KEY = @"SOFTWARE\EVLATRO\SolteDex";
 
+        /// <summary>Held around each use of the registry here, and by whoever deletes these keys
+        /// directly: Mono's registry loses or breaks keys when a key tree is deleted while another
+        /// thread reads it, as the console's worker reads the credential cache while a row is deleted.</summary>
+        public static readonly object RegistryLock = new object();
+
         public enum SupportLogsApp { AuthenticationConsole, VSS, iSCSI, VSSProvider, CIMService, eAuthConsole = AuthenticationConsole }
 
         private static int GetInt(string strName, int iDefault)
         {
+            lock (RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(PRODUCT_KEY))
             {
                 return (key == null) ? iDefault : Convert.ToInt32(key.GetValue(strName, iDefault));
@@ -27,6 +33,7 @@ namespace EVLATROTools
 
         private static void SetValue(string strName, object value)
         {
+            lock (RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(PRODUCT_KEY))
             {
                 key.SetValue(strName, value);
@@ -47,6 +54,7 @@ namespace EVLATROTools
 
         public static string AASM_GetSupportLogDirectory()
         {
+            lock (RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(PRODUCT_KEY))
             {
                 string strDefault = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EVLATRO", "Logs");

@@ -56,6 +56,7 @@ namespace EVLATROTools
 
         public static bool DoesServiceExist(string strServiceName)
         {
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + strServiceName))
             {
                 return key != null;

@@ -24,6 +24,7 @@ namespace EVLATROTools
         internal static CACHE_ERROR_CODES getCredentials(string strMGName, out EvlatroCredentialRecord pRec)
         {
             pRec = null;
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RecordKeyName(strMGName)))
             {
                 if (key == null || key.GetValue("UserName") == null)
@@ -43,6 +44,7 @@ namespace EVLATROTools
         public static List<EvlatroCredentialRecord> getAllCredentials()
         {
             List<EvlatroCredentialRecord> pRecords = new List<EvlatroCredentialRecord>();
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(CACHE_KEY))
             {
                 foreach (string strName in (key == null) ? new string[0] : key.GetSubKeyNames())
@@ -57,6 +59,7 @@ namespace EVLATROTools
 
         public static CACHE_ERROR_CODES removeCredentials(string strMGName)
         {
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(CACHE_KEY, true))
             {
                 if (key == null)

@@ -49,6 +49,7 @@ namespace EVLATROTools
 
         public void Save()
         {
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(EvlatroCredentialCache.RecordKeyName(m_strMGName)))
             {
                 key.SetValue("ManagementGroup", m_strMGName);

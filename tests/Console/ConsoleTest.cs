@@ -43,9 +43,12 @@ namespace Tests.AuthenticationConsole
     {
         public const string INTERFACES = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces";
 
+        /// <summary>Deletes the key's tree under the registry lock of EVLATROTools, which the views'
+        /// workers, still running from earlier tests, take to read the cache.</summary>
         public static void ClearKey(string strKey)
         {
-            Registry.LocalMachine.DeleteSubKeyTree(strKey, false);
+            lock (EVLATRORegistry.RegistryLock)
+                Registry.LocalMachine.DeleteSubKeyTree(strKey, false);
         }
 
         public static void Store(string strGroup, string strUser, string strPassword, params string[] ips)

@@ -45,7 +45,8 @@ namespace Tests.Snapshot
                 File.Delete(path);
             // The Lab's servers and the pass's machine work items block pool threads in one process.
             ThreadPool.SetMinThreads(32, 32);
-            Registry.LocalMachine.DeleteSubKeyTree(EVLATRORegistry.PRODUCT_KEY, false);
+            lock (EVLATRORegistry.RegistryLock)
+                Registry.LocalMachine.DeleteSubKeyTree(EVLATRORegistry.PRODUCT_KEY, false);
             EVLATRORegistry.AASM_SetVCenterPort(Lab.VimPort);
             if (!sspi)
                 EVLATRORegistry.AASM_SetVMwareCredentials("administrator", "Vc-adm1n");
@@ -54,6 +55,7 @@ namespace Tests.Snapshot
 
         public static void SetFlag(string strName, int value)
         {
+            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(EVLATRORegistry.PRODUCT_KEY))
                 key.SetValue(strName, value);
         }
