@@ -55,7 +55,6 @@ namespace Tests.Snapshot
 
         public static void SetFlag(string strName, int value)
         {
-            lock (EVLATRORegistry.RegistryLock)
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(EVLATRORegistry.PRODUCT_KEY))
                 key.SetValue(strName, value);
         }
