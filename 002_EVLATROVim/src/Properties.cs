@@ -32,7 +32,7 @@ namespace EVLATRO.Vim {
         }
     } // End of type SelectionSpec
 
-    public class TraversalSpec : DynamicData {
+    public class TraversalSpec : SelectionSpec {
 
         public TraversalSpec()
         {

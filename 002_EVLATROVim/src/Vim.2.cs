@@ -578,9 +578,9 @@ namespace EVLATRO.Vim
 			set { ((VimApi25.VirtualDeviceConfigSpec)vim).device = (VimApi25.VirtualDevice)Utils.EVLATROToVim(value); }
 		}
 		public System.Nullable<VirtualDeviceConfigSpecFileOperation> FileOperation { //tns:VirtualDeviceConfigSpecFileOperation
-			// Returns null when fileOperationSpecified is false. Otherwise the proxy value goes
-			// through Utils.VimToEVLATRO and is cast to the wrapper enum.
-			get { if (((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified) return new System.Nullable<VirtualDeviceConfigSpecFileOperation>((VirtualDeviceConfigSpecFileOperation)Utils.VimToEVLATRO(((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation)); return default(System.Nullable<VirtualDeviceConfigSpecFileOperation>); }
+			// Returns null when fileOperationSpecified is false. Otherwise the proxy value is cast
+			// to the wrapper enum.
+			get { if (((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified) return new System.Nullable<VirtualDeviceConfigSpecFileOperation>((VirtualDeviceConfigSpecFileOperation)((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation); return default(System.Nullable<VirtualDeviceConfigSpecFileOperation>); }
 			set { ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperationSpecified = value.HasValue; if (value.HasValue) ((VimApi25.VirtualDeviceConfigSpec)vim).fileOperation = (VimApi25.VirtualDeviceConfigSpecFileOperation)value.Value; }
 		}
 		public System.Nullable<VirtualDeviceConfigSpecOperation> Operation { //tns:VirtualDeviceConfigSpecOperation

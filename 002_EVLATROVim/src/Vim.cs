@@ -113,10 +113,10 @@ namespace EVLATRO.Vim {
       System.Reflection.Assembly vimAssembly = System.Reflection.Assembly.GetAssembly(typeof(VimApi25.VimService));
       Type type = vimAssembly.GetType(typeName, false, true);
       if (type == null) {
-        // Replace removes every occurrence of Fault, not only a trailing one, so InvalidLoginFault
-        // becomes VimApi25.InvalidLogin. This second lookup throws TypeLoadException if the name
-        // is still unknown, rather than returning null.
-        typeName = typeName.Replace("Fault", "");
+        // Only the trailing Fault is removed, so InvalidLoginFault becomes VimApi25.InvalidLogin
+        // and RuntimeFaultFault VimApi25.RuntimeFault. This second lookup throws TypeLoadException
+        // if the name is still unknown, rather than returning null.
+        typeName = System.Text.RegularExpressions.Regex.Replace(typeName, "Fault$", "");
         type = vimAssembly.GetType(typeName, true, true);
       }
 

@@ -51,6 +51,7 @@ namespace Tests.Vim
             var challenge = MethodFault.GetFault(Fault("<SSPIChallengeFault xmlns=\"urn:vim25\"><base64Token>dG9rZW4=</base64Token></SSPIChallengeFault>"));
             Assert.Equal("dG9rZW4=", Assert.IsType<SSPIChallenge>(challenge).Base64Token);
             Assert.IsType<InvalidLogin>(MethodFault.GetFault(Fault("<InvalidLoginFault xmlns=\"urn:vim25\" />")));
+            Assert.IsType<RuntimeFault>(MethodFault.GetFault(Fault("<RuntimeFaultFault xmlns=\"urn:vim25\" />")));
             Assert.Null(MethodFault.GetFault(Fault("<SomethingElse />")));
         }
     }

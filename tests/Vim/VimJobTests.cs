@@ -107,9 +107,11 @@ namespace Tests.Vim
             Assert.Null(((VirtualMachine)client.GetView(vm.MoRef, null)).Snapshot);
 
             Assert.Equal(TaskInfoState.success, VimLab.Wait(client, vm.PowerOffVM_Task()).State);
-            Assert.True(vm.ReconfigVM(new VirtualMachineConfigSpec { Name = "mail01-c3", NumCPUs = 4, MemoryMB = 8192, DeviceChange = new[] { new VirtualDeviceConfigSpec {
+            VirtualMachineConfigSpec change = new VirtualMachineConfigSpec { Name = "mail01-c3", NumCPUs = 4, MemoryMB = 8192, DeviceChange = new[] { new VirtualDeviceConfigSpec {
                 Operation = VirtualDeviceConfigSpecOperation.add, FileOperation = VirtualDeviceConfigSpecFileOperation.create, Device = new VirtualDisk {
-                    Key = -1, ControllerKey = 1000, UnitNumber = 1, CapacityInKB = 1 << 20, Backing = new VirtualDiskFlatVer2BackingInfo { FileName = "", DiskMode = "persistent" } } } } }));
+                    Key = -1, ControllerKey = 1000, UnitNumber = 1, CapacityInKB = 1 << 20, Backing = new VirtualDiskFlatVer2BackingInfo { FileName = "", DiskMode = "persistent" } } } } };
+            Assert.Equal(VirtualDeviceConfigSpecFileOperation.create, change.DeviceChange.Single().FileOperation);
+            Assert.True(vm.ReconfigVM(change));
             vm = (VirtualMachine)client.GetView(vm.MoRef, null);
             Assert.Equal("mail01-c3", vm.Name);
             Assert.Equal(2, vm.Config.Hardware.Device.OfType<VirtualDisk>().Count());
@@ -207,6 +209,12 @@ namespace Tests.Vim
             Assert.Equal(new object[] { "esx1.lab.local" }, some[0].PropSet.Select(p => p.Val));
             Assert.Equal("files01", some[1].PropSet[0].Val);
             Assert.Equal(VirtualMachinePowerState.poweredOn, Assert.IsType<VirtualMachineRuntimeInfo>(some[1].PropSet[1].Val).PowerState);
+
+            // A walk with the library's own TraversalSpec in a SelectSet: the host's datastores.
+            PropertyFilterSpec walk = new PropertyFilterSpec { PropSet = new[] { new PropertySpec { Type = "Datastore", PathSet = new[] { "name" } } },
+                ObjectSet = new[] { new ObjectSpec { Obj = host.MoRef, Skip = true, SelectSet = new SelectionSpec[] { new TraversalSpec { Type = "HostSystem", Path = "datastore" } } } } };
+            Assert.Equal("datastore", Assert.IsType<TraversalSpec>(walk.ObjectSet.Single().SelectSet.Single()).Path);
+            Assert.Equal(host.Datastore.Length, collector.RetrieveProperties(new[] { walk }).Length);
         }
 
         [Fact]

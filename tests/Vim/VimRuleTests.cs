@@ -1,7 +1,7 @@
 /*
  * Rules the server client's jobs rest on, against the Lab's vCenter: the name filter of
- * FindEntityViews, ReconfigVM reporting a failed task, and the wrapper chosen for a value by its
- * own derived type.
+ * FindEntityViews, ReconfigVM reporting a failed task, GetView's message for a null reference, and
+ * the wrapper chosen for a value by its own derived type.
  */
 using System.Collections.Specialized;
 using System.Linq;
@@ -45,6 +45,7 @@ namespace Tests.Vim
         public void Values_ComeInTheWrapperOfTheirOwnType()
         {
             VimClient client = m_lab.Login();
+            Assert.Equal("The managed object reference is null.", Assert.Throws<System.Exception>(() => client.GetView(null, null)).Message);
             HostSystem host = VimLab.Find<HostSystem>(client, "esx1.lab.local");
             HostStorageDeviceInfo devices = ((HostStorageSystem)client.GetView(host.ConfigManager.StorageSystem, null)).StorageDeviceInfo;
             HostScsiDisk disk = Assert.IsType<HostScsiDisk>(devices.ScsiLun.Single(l => l.Key == "lun-a1"));
