@@ -85,9 +85,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             }
 
             m_wndEdit_UserName.Focus();
-            // Enter presses Cancel, so pressing Enter dismisses the dialog instead of accepting
-            // it.
-            AcceptButton = m_wndBtn_Cancel;
+            AcceptButton = m_wndBtn_OK;
         }
 
         private bool validateRecord()

@@ -38,7 +38,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
             m_strIPAddressList = EVLATROUtils.IPListToString( pIPAddressList );
 
-            this.Text = LocalizedStrings.Test;
+            this.Text = LocalizedStrings.IpAddressDialog;
             m_wndLbl_Hint.Text = LocalizedStrings.IpAddressIntro;
             m_wndLbl_AddressListHint.Text = LocalizedStrings.DlgIPAddr_LabelText_HintIPAddressList;
             m_wndLbl_IPAddressList.Text = LocalizedStrings.IpAddressAlt + LocalizedStrings.Colon;

@@ -432,10 +432,10 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             this.Refresh();
             
             Log.LogMessage("The IP list is: " + EVLATROTools.EVLATROUtils.IPListToString(recToTest.IPAddrList));
-            // No call is made with an empty list; instead the edited record is marked emptyIPList.
+            // No call is made with an empty list; instead the copy is marked emptyIPList.
             if (recToTest.IPAddrList.Count == 0)
             {
-                m_pCredentialsRecord.SetState(MGRecord.MGRecordState.emptyIPList);
+                recToTest.SetState(MGRecord.MGRecordState.emptyIPList);
                 Log.LogMessage("UserCtrl_ManagementGroupCredentials - Error: IP List is empty");
             }
             else

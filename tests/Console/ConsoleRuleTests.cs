@@ -1,7 +1,8 @@
 /*
  * The rules the console jobs rest on, through the first commit's dialogs and GaucheService: the
  * address list refuses a malformed address, the credential dialogs refuse empty and mismatched
- * passwords, the preferences dialog refuses a non-local folder and leaves an unparsable log size
+ * passwords (Enter accepts the default credentials; a Test with an emptied address list says so),
+ * the preferences dialog refuses a non-local folder and leaves an unparsable log size
  * unsaved, the vCenter dialog refuses a port outside 1-65535 or not a number; and, against the
  * Lab, a credential test fails when the address belongs to a group of another name, passes for a
  * domain user without permissions, and a non-full permission is a permission error.
@@ -85,6 +86,19 @@ namespace Tests.AuthenticationConsole
             Assert.Equal(new[] { "open: " + LocalizedStrings.IncorrectFormat, "open: " + LocalizedStrings.PasswordsNoMatch },
                          PasswordErrors(dialog, "", "", "secret1", "secret2"));
             Assert.Equal("", pRec.Password);
+
+            // Enter accepts what was typed.
+            dialog = new PopupDlg_DefaultCredentials();
+            dialog.LoadRecord(pRec);
+            Dialogs(() => dialog.ShowDialog(), f =>
+            {
+                Enter(f, "m_wndEdit_UserName", "defuser");
+                Enter(f, "m_wndEdit_Password1", "secret1");
+                Enter(f, "m_wndEdit_Password2", "secret1");
+                Message enter = Message.Create(f.ActiveControl.Handle, 0x100 /* WM_KEYDOWN */, (System.IntPtr)Keys.Enter, System.IntPtr.Zero);
+                f.ActiveControl.PreProcessMessage(ref enter);
+            });
+            Assert.Equal("secret1", pRec.Password);
         }
 
         [Fact]
@@ -96,6 +110,24 @@ namespace Tests.AuthenticationConsole
             Assert.Equal(new[] { "open: " + LocalizedStrings.IncorrectFormat, "open: " + LocalizedStrings.PasswordsNoMatch },
                          PasswordErrors(dialog, "", "", "secret1", "secret2"));
             Assert.Equal("", dialog.m_pMGRec.Password);
+
+            // A Test with the address list emptied (valid, then cleared) shows that result.
+            dialog = new PopupDlg_MGProperties();
+            dialog.LoadRecord(null);
+            string strShown = null;
+            Dialogs(() => dialog.ShowDialog(), f =>
+            {
+                Enter(f, "m_wndEdit_MGName", "Alpha");
+                TestCredentials(f, "admin", "Alpha-adm1n");
+                strShown = Get<Label>(f, "m_wndLbl_TestResults").Text;
+                Press(f, "m_wndBtn_Cancel");
+            }, f =>
+            {
+                Enter(f, "m_wndEdit_IpAddrList", "127.0.0.11");
+                f.ValidateChildren();
+                Addresses("")(f);
+            });
+            Assert.Equal(LocalizedStrings.DlgMG_TestErrorEmptyIPList, strShown);
         }
 
         [Fact]
