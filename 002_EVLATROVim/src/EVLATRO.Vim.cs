@@ -655,7 +655,7 @@ namespace EVLATRO.Vim
         public Nullable<int> Progress
         {
             get { return ((VimApi25.TaskInfo)vim).progress; }
-            set { ((VimApi25.TaskInfo)vim).progress = value.Value; }
+            set { ((VimApi25.TaskInfo)vim).progress = value.GetValueOrDefault(); }
         }
 
         public LocalizedMethodFault Error

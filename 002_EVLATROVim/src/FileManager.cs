@@ -4,7 +4,7 @@
  * Utils.EVLATROToVim before each call, and returned task references are wrapped in
  * ManagedObjectReference. The _Task methods return at once with the task reference.
  * DeleteDatastoreFile starts the same delete and then polls the task through the client's view
- * lookup until it leaves the queued and running states.
+ * lookup until it leaves the queued and running states, and throws if the task ended in error.
  */
 using System;
 using System.Web;
@@ -109,9 +109,8 @@ namespace EVLATRO.Vim {
                 // The view lookup result is cast to Task, so the lookup for a task reference must
                 // yield a Task view or an InvalidCastException is thrown.
                 Task t = (Task)_client.GetView(new ManagedObjectReference(taskMor),null);
-                // The loop ends on any state other than running or queued, and the final state is
-                // not read. A task that ends in error therefore returns the same way as one that
-                // succeeds, and waiting has no time limit.
+                // The loop ends on any state other than running or queued; a task that ends in
+                // error throws with its message, and waiting has no time limit.
                 while(t.Info.State == TaskInfoState.running ||
                         t.Info.State == TaskInfoState.queued  ) {
                     // Each pass fetches a new view and then sleeps 250 ms before the condition is
@@ -119,6 +118,9 @@ namespace EVLATRO.Vim {
                     // every later refetch comes at least 250 ms after the previous one.
                     t = (Task)_client.GetView(new ManagedObjectReference(taskMor),null);
                     Thread.Sleep(250);
+                }
+                if(t.Info.State == TaskInfoState.error) {
+                    throw new VimException(t.Info.Error.LocalizedMessage);
                 }
             }
         }

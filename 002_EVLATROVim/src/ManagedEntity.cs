@@ -45,8 +45,8 @@ namespace EVLATRO.Vim
 					return (ManagedEntityStatus) ocs[0].propSet[0].val;
 				}
 
-				// A reply that lacks the property also yields red, the same as a real red status.
-				return ManagedEntityStatus.red;
+				// A reply that lacks the property yields gray, the unknown status.
+				return ManagedEntityStatus.gray;
 			}
 		}
 

@@ -1,7 +1,8 @@
 /*
  * Base for the object wrappers: holds the client and the server-side object reference shared by
- * every subclass. WaitForTask polls a server task until it leaves the queued and running states,
- * and the static helpers build a property filter that asks for every property of one object.
+ * every subclass. WaitForTask polls a server task until it leaves the queued and running states
+ * and throws if it ended in error, and the static helpers build a property filter that asks for
+ * every property of one object.
  */
 using System;
 using EVLATROTools;
@@ -40,8 +41,11 @@ namespace EVLATRO.Vim
         task = (Task) _client.GetView(mor, null);
         System.Threading.Thread.Sleep(250);
       }
-      // The final state is not checked, so success and error both return Info.Result, and there is
-      // no timeout.
+      // A task that ends in error throws with its message; there is no timeout.
+      if (task.Info.State == TaskInfoState.error)
+      {
+        throw new VimException(task.Info.Error.LocalizedMessage);
+      }
       return task.Info.Result;
     }
 

@@ -262,7 +262,7 @@ namespace EVLATRO.Vim
 		}
 		public bool? Skip {
 			get { return ((VIM.ObjectSpec)vim).skip; }
-			set { ((VIM.ObjectSpec)vim).skip = value.Value; }
+			set { ((VIM.ObjectSpec)vim).skip = value.GetValueOrDefault(); }
 		}
 	}
 

@@ -229,7 +229,7 @@ namespace EVLATRO.Vim
 		public OvfCreateImportSpecParams() { vim = new VimApi25.OvfCreateImportSpecParams(); }
 		public OvfCreateImportSpecParams(VimApi25.OvfCreateImportSpecParams input) { vim = input; }
 
-		public string Name {
+		public string DiskProvisioning {
 			get { return ((VimApi25.OvfCreateImportSpecParams)vim).diskProvisioning; } //xsd:string
 			set { ((VimApi25.OvfCreateImportSpecParams)vim).diskProvisioning = value; }
 		}

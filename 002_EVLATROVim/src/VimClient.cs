@@ -656,7 +656,8 @@ namespace EVLATRO.Vim
 					// dropped.
 					if (obj.propSet != null)
 					{
-						for (int j = 0; j < filter.Count; j++)
+						bool bAdded = false;
+						for (int j = 0; !bAdded && j < filter.Count; j++)
 						{
 							foreach (VimApi25.DynamicProperty pSet in obj.propSet)
 							{
@@ -667,6 +668,7 @@ namespace EVLATRO.Vim
 								{
 									EntityViewBase eView = createEntityViewBase(morType, obj.obj);
 									items.Add(eView);
+									bAdded = true;
 									break;
 								}
 							}

@@ -33,11 +33,11 @@ class VimInventory
             NameValueCollection filter = args.Length > 3 ? new NameValueCollection { { "name", args[3] } } : null;
             VirtualMachine machine = (VirtualMachine)client.FindEntityViews(typeof(VirtualMachine), null, filter, new[] { "name" })[0];
             ManagedObjectReference task = machine.CreateSnapshot_Task("VimInventory", "example snapshot", false, false);
-            ManagedObjectReference snapshot = (ManagedObjectReference)machine.WaitForTask(task);
-            TaskInfo info = ((Task)client.GetView(task, null)).Info;
-            if (info.State != TaskInfoState.success)
+            ManagedObjectReference snapshot;
+            try { snapshot = (ManagedObjectReference)machine.WaitForTask(task); }
+            catch (VimException ex)
             {
-                Console.WriteLine("snapshot of " + machine.Name + " failed: " + info.Error.LocalizedMessage);
+                Console.WriteLine("snapshot of " + machine.Name + " failed: " + ex.Message);
                 return 1;
             }
             VirtualMachineSnapshotTree[] trees = ((VirtualMachine)client.GetView(machine.MoRef, null)).Snapshot.RootSnapshotList;

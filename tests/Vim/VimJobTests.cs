@@ -120,6 +120,7 @@ namespace Tests.Vim
 
             VirtualMachine doomed = VimLab.Find<VirtualMachine>(client, "tools01");
             Assert.Equal("The attempted operation cannot be performed in the current state (Powered on).", VimLab.Wait(client, doomed.Destroy_Task()).Error.LocalizedMessage);
+            Assert.Equal("The attempted operation cannot be performed in the current state (Powered on).", Assert.Throws<VimException>(() => doomed.WaitForTask(doomed.Destroy_Task())).Message);
             VimLab.Wait(client, doomed.PowerOffVM_Task());
             Assert.Equal(TaskInfoState.success, VimLab.Wait(client, doomed.Destroy_Task()).State);
             Assert.DoesNotContain("tools01", client.FindEntityViews(typeof(VirtualMachine), null, null, null).Select(v => ((VirtualMachine)v).Name));
@@ -141,6 +142,7 @@ namespace Tests.Vim
             Assert.Equal(new[] { "b.vmx", "sub" }, found.File.Select(f => f.Path));
             files.DeleteDatastoreFile("[ds-beta1] c4", null);
             Assert.Null(browser.SearchDatastore("[ds-beta1] c4", new HostDatastoreBrowserSearchSpec()));
+            Assert.Throws<VimException>(() => files.DeleteDatastoreFile("[ds-beta1] c4", null));
         }
 
         const string Ovf = @"<Envelope xmlns='http://schemas.dmtf.org/ovf/envelope/1' xmlns:ovf='http://schemas.dmtf.org/ovf/envelope/1' xmlns:rasd='http://schemas.dmtf.org/wbem/wscim/1/cim-schema/2/CIM_ResourceAllocationSettingData'>
@@ -170,8 +172,10 @@ namespace Tests.Vim
             Assert.Equal(4096L, valid.DownloadSize);
             ComputeResource cr = (ComputeResource)client.GetView(host.Parent, null);
             OvfCreateImportSpecResult spec = ovf.CreateImportSpec(Ovf, cr.ResourcePool, VimLab.Find<Datastore>(client, "ds-beta1").MoRef,
-                new OvfCreateImportSpecParams { EntityName = "c5-imported" });
+                new OvfCreateImportSpecParams { EntityName = "c5-imported", DiskProvisioning = "thin" });
             Assert.Null(spec.Error);
+            VirtualDisk disk = ((VirtualMachineImportSpec)spec.ImportSpec).ConfigSpec.DeviceChange.Select(d => d.Device).OfType<VirtualDisk>().Single();
+            Assert.True(((VirtualDiskFlatVer2BackingInfo)disk.Backing).ThinProvisioned);
             Assert.Equal("c5-disk1.vmdk", spec.FileItem.Single().Path);
 
             Datacenter dc = (Datacenter)client.FindEntityViews(typeof(Datacenter), null, null, null).Single();
@@ -205,7 +209,7 @@ namespace Tests.Vim
             VirtualMachine vm = VimLab.Find<VirtualMachine>(client, "files01");
             ObjectContent[] some = collector.RetrieveProperties(new[] { new PropertyFilterSpec {
                 PropSet = new[] { new PropertySpec { Type = "HostSystem", PathSet = new[] { "name" } }, new PropertySpec { Type = "VirtualMachine", PathSet = new[] { "name", "runtime" } } },
-                ObjectSet = new[] { new ObjectSpec { Obj = host.MoRef }, new ObjectSpec { Obj = vm.MoRef } } } });
+                ObjectSet = new[] { new ObjectSpec { Obj = host.MoRef, Skip = null }, new ObjectSpec { Obj = vm.MoRef } } } });
             Assert.Equal(new object[] { "esx1.lab.local" }, some[0].PropSet.Select(p => p.Val));
             Assert.Equal("files01", some[1].PropSet[0].Val);
             Assert.Equal(VirtualMachinePowerState.poweredOn, Assert.IsType<VirtualMachineRuntimeInfo>(some[1].PropSet[1].Val).PowerState);

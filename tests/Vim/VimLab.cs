@@ -38,10 +38,11 @@ namespace Tests.Vim
             return (T)client.FindEntityViews(typeof(T), null, new NameValueCollection { { "name", name } }, new[] { "name" }).Single();
         }
 
-        /// <summary>Waits for a task and returns its final info.</summary>
+        /// <summary>Waits for a task and returns its final info, also of a task that ends in error.</summary>
         public static TaskInfo Wait(VimClient client, ManagedObjectReference task)
         {
-            new ViewBase(client, task).WaitForTask(task);
+            try { new ViewBase(client, task).WaitForTask(task); }
+            catch (VimException) { }
             return ((Task)client.GetView(task, null)).Info;
         }
     }

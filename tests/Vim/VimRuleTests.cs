@@ -25,6 +25,8 @@ namespace Tests.Vim
             Assert.Equal("web01", ((VirtualMachine)client.FindEntityViews(typeof(VirtualMachine), null, web, new[] { "name" }).Single()).Name);
             // With all properties fetched the filter still finds its key among them.
             Assert.Single(client.FindEntityViews(typeof(VirtualMachine), null, web, null));
+            // Several filter keys still give each object once.
+            Assert.Single(client.FindEntityViews(typeof(VirtualMachine), null, new NameValueCollection { { "name", "web01" }, { "guest", "none" } }, new[] { "name" }));
             Assert.Empty(client.FindEntityViews(typeof(VirtualMachine), null, new NameValueCollection { { "name", "nothere" } }, new[] { "name" }));
             Assert.Single(client.FindEntityViews(typeof(Datastore), null, new NameValueCollection { { "name", "ds-beta2" } }, new[] { "name" }));
             Assert.IsType<ComputeResource>(client.FindEntityViews(typeof(ComputeResource), null, new NameValueCollection { { "name", "esx2.lab.local" } }, new[] { "name" }).Single());
