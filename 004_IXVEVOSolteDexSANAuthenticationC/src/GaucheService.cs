@@ -115,7 +115,10 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         // Get the cached list of discovered MG.
         public List<DiscoveredManagementGroup> GetDiscoveredMGs()
         {
-            return new List<DiscoveredManagementGroup>(this.m_DiscoveredMGList);
+            lock (this.m_lock)
+            {
+                return new List<DiscoveredManagementGroup>(this.m_DiscoveredMGList);
+            }
         }
 
         // Find a discovered MG by name.  If not in the cache then pMG is set to null.
@@ -123,13 +126,16 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
         public bool FindDiscoveredMGByName(string strMGName, out DiscoveredManagementGroup pMG)
         {
             pMG = null;
-            foreach (DiscoveredManagementGroup dmg in this.m_DiscoveredMGList)
+            lock (this.m_lock)
             {
-                if (dmg.m_strMGName.CompareTo(strMGName) == 0)
+                foreach (DiscoveredManagementGroup dmg in this.m_DiscoveredMGList)
                 {
-                    pMG = new DiscoveredManagementGroup();
-                    pMG.CopyFrom(dmg);
-                    return true;
+                    if (dmg.m_strMGName.CompareTo(strMGName) == 0)
+                    {
+                        pMG = new DiscoveredManagementGroup();
+                        pMG.CopyFrom(dmg);
+                        return true;
+                    }
                 }
             }
             return false;
@@ -180,6 +186,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 if (regKey == null)
                 {
                     Log.LogMessage("GaucheService::addHostDiscoveryNetwork - unable to open registry key: " + strKeyName);
+                    return;
                 }
 
                 // Extract the TCP/IP network information.
@@ -276,7 +283,10 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                     foreach (System.Xml.XmlNode nodeEl in mgNode.ChildNodes)
                     {
                         System.Xml.XmlNode ipAddr = nodeEl.Attributes.GetNamedItem("ipAddress");
-                        dmg.m_mgIPList.Add(ipAddr.Value);
+                        if (ipAddr != null)
+                        {
+                            dmg.m_mgIPList.Add(ipAddr.Value);
+                        }
                     }
 
                     // Check if the data already in the cache and don't add a duplicate record.
@@ -485,6 +495,12 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
                         }//end foreach management group
 
+                        // An address that reports no management group does not belong to this one.
+                        if (mgNames.Length == 0)
+                        {
+                            bMatch = false;
+                        }
+
                         if (!bMatch)
                         {
                             strTestResults = LocalizedStrings.ErrorMsg_ManagmentGroupNameDoesNotMatch + "\r\n(" + mgNames + ")";
@@ -502,6 +518,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
                 strTestResults = "Exception: " + ex.Message;
                 Log.LogError(ex);
+                bMatch = false;
             }
             Log.LogMessage("GaucheService::testIpAddressForManagementGroup - End " + ((bMatch) ? "Success" : "Failure"));
             return bMatch;

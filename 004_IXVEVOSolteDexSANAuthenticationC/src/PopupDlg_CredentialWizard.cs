@@ -338,6 +338,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 pDlg.Initialize(m_pRecordList);
 
                 DialogResult dlgResult = pDlg.ShowDialog();
+                pDlg.Dispose();
                 DialogResult = dlgResult;
             }
                 

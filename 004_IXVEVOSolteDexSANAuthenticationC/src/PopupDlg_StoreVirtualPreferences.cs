@@ -162,7 +162,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			try
 			{
 				// Non-numeric or empty text such as "abc" makes Convert throw. The error is
-				// logged, the size is not saved, and no restart is flagged for it.
+				// logged and shown at the box, the size is not saved, and the dialog stays open.
 				int iLogSize = Convert.ToInt32( strLogFileSize );
 				// A size change flags a restart only when logging was on at load time.
 				if( m_bOriginalLoggingEnabled && iLogSize != m_iOriginalMaxLogSizeMB )
@@ -174,6 +174,8 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			catch( Exception eLogSize )
 			{
 				Log.LogError( eLogSize );
+				errorProvider1.SetError( m_wndCB_MaxLogFileSize, LocalizedStrings.IncorrectFormat );
+				return false;
 			}
 			return true;
 		}
@@ -189,19 +191,20 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			{
 				m_wndEdit_SupportLogsDirectory.Text = dlg.SelectedPath;
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
 		/// Reads m_bValidInput, which only the folder box's Validating handler sets. The form stays
-		/// open when that check fails.
+		/// open when that check fails, or when SaveToRegistry refuses the log size.
 		/// </summary>
 		void OnOK( object sender, EventArgs e )
 		{
 			this.ValidateChildren();
 			if( false == m_bValidInput )
 				return;
-			else
-				this.SaveToRegistry();
+			else if( !this.SaveToRegistry() )
+				return;
 
 			// stop/restart services if necessary
 			if( m_bServicesMustRestart )
@@ -355,10 +358,11 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 					DeleteFile( strFile );
 				}
 			}
-			catch( Exception )
+			catch( Exception ex )
 			{
-				// Any exception, such as a missing folder, ends the whole operation silently.
+				// Any exception, such as a missing folder, ends the whole operation and is logged.
 				// Applications not yet processed keep their files.
+				Log.LogError( "DeleteOldSupportLogs - failed", ex );
 				return;
 			}
 		}

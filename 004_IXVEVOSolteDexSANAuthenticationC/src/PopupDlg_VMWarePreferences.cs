@@ -171,6 +171,8 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
 					// Save the vCenter username & password.
 					EVLATRORegistry.AASM_SetVMwareCredentials(strUserName, strPassword);
+					// The test's session is logged out and dropped.
+					vc.Disconnect();
 				}
 				else
 				{

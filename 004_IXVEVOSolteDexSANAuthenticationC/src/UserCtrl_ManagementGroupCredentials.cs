@@ -226,7 +226,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			{
 			// When checked, the default user name and password are copied in and locked, and these
 			// assignments fire OnChangeText_Credentials. When unchecked, the record's user name
-			// and the placeholder are restored.
+			// is restored, and the placeholder if a password is stored, as LoadRecord shows it.
 			if (m_wndChk_UseDefaultCredentials.Checked && m_pDefaultCredentialsRecord != null)
 				{
 				m_wndEdit_UserName.ReadOnly = true;
@@ -244,8 +244,9 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 				m_wndEdit_Password2.ReadOnly = false;
 
 				m_wndEdit_UserName.Text = m_pCredentialsRecord.UserName;
-				m_wndEdit_Password1.Text = m_strHiddenPswd;
-				m_wndEdit_Password2.Text = m_strHiddenPswd;
+				string strPswd = String.IsNullOrEmpty (m_pCredentialsRecord.Password) ? "" : m_strHiddenPswd;
+				m_wndEdit_Password1.Text = strPswd;
+				m_wndEdit_Password2.Text = strPswd;
 				}
             
 			}

@@ -143,6 +143,7 @@ namespace Tests.AuthenticationConsole
                 Enter(f, "m_wndEdit_SupportLogsDirectory", Path.GetTempPath());
                 Enter(f, "m_wndCB_MaxLogFileSize", "abc");
                 Press(f, "m_wndBtn_OK");
+                f.Close();
             });
             Assert.True(bRefused);
             Assert.Equal(Path.GetTempPath(), EVLATRORegistry.AASM_GetSupportLogDirectory());
