@@ -23,7 +23,7 @@ namespace MelroRio
         public uint code;
         public string description;
 
-        public MelroRioError() { Set(0); }
+        public MelroRioError() { Set((uint)MelroRioErrorCode.Success); }
 
         public MelroRioError(uint codeIn) { Set(codeIn); }
 

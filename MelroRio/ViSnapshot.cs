@@ -159,18 +159,18 @@ namespace MelroRio
                         // Each option needs both the machine capability and the matching registry
                         // setting; for example a machine that supports quiescing while quiescing
                         // is disabled in the registry is snapped with quiesce false.
-                        bool quiesceSupported = data.vmInfo.quiescedSnapshotsSupported ? EVLATRORegistry.AASM_IsQuiesceGuestOSEnabled() : false;
+                        bool quiesce = data.vmInfo.quiescedSnapshotsSupported ? EVLATRORegistry.AASM_IsQuiesceGuestOSEnabled() : false;
                         bool includeMemory = data.vmInfo.memorySnapshotsSupported ? EVLATRORegistry.AASM_IsMemorySnapshotsEnabled() : false;
 
                         MelroRioLog.LogMessage("MelroRio.ViSnapshot.SnapshotVM::Create - snapshot: " + data.snapshotName + 
                             "\n\tVM: " + data.vm.Config.Name + 
                             "\n\tquiesce supported:" + data.vmInfo.quiescedSnapshotsSupported +
                             "\n\tmemory supported:" + data.vmInfo.memorySnapshotsSupported +
-                            "\n\tquiesce: " + quiesceSupported.ToString() + 
+                            "\n\tquiesce: " + quiesce.ToString() + 
                             "\n\tmemory snap: " + includeMemory.ToString() + 
                             "\n\tDescription: " + data.description);
 
-                        ManagedObjectReference mor = data.vm.CreateSnapshot_Task(data.snapshotName, data.description, includeMemory, quiesceSupported);
+                        ManagedObjectReference mor = data.vm.CreateSnapshot_Task(data.snapshotName, data.description, includeMemory, quiesce);
                         if (mor == null)
                         {
                             MelroRioLog.LogError("MelroRio.ViSnapshot.SnapshotVM::Create - failed call to CreateSnapshot_Task - mor is null");
@@ -208,14 +208,14 @@ namespace MelroRio
                         else
                         {
                             data.snapshot = (ManagedObjectReference)task.Info.Result;
-                            data.error.Set(0);
+                            data.error.Set((uint)MelroRioErrorCode.Success);
                             MelroRioLog.LogMessage("MelroRio.ViSnapshot.SnapshotVM::Create - succeeded snapshot " + data.snapshotName + " for VM " + data.vm.Config.Name);
                         }
                     }
                     else
                     {
                         data.snapshot = null;
-                        data.error.Set(0);
+                        data.error.Set((uint)MelroRioErrorCode.Success);
                         MelroRioLog.LogError("MelroRio.ViSnapshot.SnapshotVM::Create - snapshot " + data.snapshotName + " for VM " + data.vm.Config.Name + " is not created, the functionality is not supported");
                     }
                 }
@@ -523,7 +523,7 @@ namespace MelroRio
                                 MelroRioLog.LogMessage("LegacyLogin - switching server token and retrying...");
                                 // The decoded challenge becomes serverToken, which the next
                                 // InitializeClient call answers.
-                                serverToken = Convert.FromBase64String(((SSPIChallenge)ex.MethodFault).Base64Token.ToString());
+                                serverToken = Convert.FromBase64String(((SSPIChallenge)ex.MethodFault).Base64Token);
                                 continue;
                             }
                             else
@@ -719,7 +719,7 @@ namespace MelroRio
                         // Each failed item adds its description with a leading space, so
                         // accumulatedErrorDescription grows by one entry per failure and keeps
                         // whatever text the caller passed in.
-                        if (data.error.code != (uint)0)
+                        if (data.error.code != (uint)MelroRioErrorCode.Success)
                         {
                             ++accumulatedErrors;
                             accumulatedErrorDescription += (" " + data.error.description);
@@ -840,9 +840,9 @@ namespace MelroRio
         /// n of each list belongs to the same volume, and every selected volume adds a login
         /// element per target address. Throws MelroRioError when the reply lacks exactly one
         /// response element or its result is not "0"; only after success, and only when
-        /// vmSnaphotSucceeded is true, are the snapshots marked managed.
+        /// vmSnapshotSucceeded is true, are the snapshots marked managed.
         /// </summary>
-        public void SnapshotSaniq(char inheritAccess, string schedule, bool vmSnaphotSucceeded)
+        public void SnapshotSaniq(char inheritAccess, string schedule, bool vmSnapshotSucceeded)
         {
             MelroRioLog.LogMessage("MelroRio.ViSnapshot::SnapshotSaniq enter");
 
@@ -980,7 +980,7 @@ namespace MelroRio
             }
 
             // Set the managed attribute
-            if(vmSnaphotSucceeded == true)
+            if(vmSnapshotSucceeded == true)
             {
                 SetSnapshotManagedFlag();
             }
@@ -1045,7 +1045,7 @@ namespace MelroRio
                         Marshal.FreeCoTaskMem(ptr2);
                         MelroRioLog.LogMessage("SetSnapshotManagedFlag output " + str2);
                         XmlDocument doc2 = new XmlDocument();
-                        doc2.LoadXml(str2.ToString());
+                        doc2.LoadXml(str2);
                         XmlNodeList matches = doc2.DocumentElement.GetElementsByTagName("response");
                         if (matches.Count != 1)
                         {
@@ -1144,10 +1144,10 @@ namespace MelroRio
             MelroRioLog.LogMessage("MelroRio.ViSnapshot::GetNsmGossipList - enter, for " + nsmIp);
             XmlDocument reqelem = new XmlDocument();
 
-            string strSaniqRequest = string.Format("<gauche version='1.0'>" +
+            string strSaniqRequest = "<gauche version='1.0'>" +
                                         "<command method='getNsmInfo'>" +
                                         "</command>" +
-                                    "</gauche>");
+                                    "</gauche>";
             reqelem.LoadXml(strSaniqRequest);
 
             XmlNode reqNodeRoot = reqelem.DocumentElement.FirstChild;
@@ -1640,11 +1640,11 @@ namespace MelroRio
                 foreach (ScsiLunDurableName name in lun.AlternateName)
                 {
                     // You know, this is not going to work in WWID name space - ours is EVLATRO, we should use it
-                    if (name.Data.Length > 16 && (int)name.NamespaceId == 5)  // Check EVLATRO
+                    if (name.Data.Length > 16 && name.NamespaceId == 5)  // Check EVLATRO
                     {
-                        if ( ((int)name.Data[12] & 0xFF) == 00 && 
-                            ((int)name.Data[13] & 0xFF) == 0x0E && 
-                            ((int)name.Data[14] & 0xFF) == 0x0B3)
+                        if ( (name.Data[12] & 0xFF) == 00 && 
+                            (name.Data[13] & 0xFF) == 0x0E && 
+                            (name.Data[14] & 0xFF) == 0x0B3)
                         {
                             return true;
                         }
@@ -1666,7 +1666,7 @@ namespace MelroRio
             {
                 foreach (ScsiLunDurableName name in lun.AlternateName)
                 {
-                    if ((int)name.NamespaceId == 4)  // Check EVLATRO
+                    if (name.NamespaceId == 4)  // Check EVLATRO
                     {
                         StringBuilder strbuilder = new StringBuilder("");
                         foreach (sbyte ch in name.Data)
@@ -1733,8 +1733,7 @@ namespace MelroRio
                                 // Split on every colon and keep the first part; an address with no
                                 // colon is returned whole.
                                 String[] address = transport.Address[0].Split(':');
-                                string strTargetIp = address[0];
-                                return strTargetIp;
+                                return address[0];
                             }
                         }
                     }
@@ -1748,8 +1747,7 @@ namespace MelroRio
                             if (!String.IsNullOrEmpty(m_mgLogin) && Array.Exists(scsiTopoTarget.Lun, l => l.ScsiLun == lunKey))
                             {
                                 MelroRioLog.LogMessage("GetEvlatroVolumes - login provided by a client");
-                                string strTargetIp = m_mgLogin;
-                                return strTargetIp;
+                                return m_mgLogin;
                             }
                         }
                         MelroRioLog.LogMessage("GetEvlatroVolumes - not HostInternetScsiTargetTransport");
