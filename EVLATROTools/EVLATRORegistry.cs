@@ -20,7 +20,7 @@ namespace EVLATROTools
         /// thread reads it, as the console's worker reads the credential cache while a row is deleted.</summary>
         public static readonly object RegistryLock = new object();
 
-        public enum SupportLogsApp { AuthenticationConsole, VSS, iSCSI, VSSProvider, CIMService, eAuthConsole = AuthenticationConsole }
+        public enum SupportLogsApp { AuthenticationConsole, VSS, iSCSI, VSSProvider, CIMService }
 
         private static int GetInt(string strName, int iDefault)
         {

@@ -57,8 +57,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
         internal static int StartGaucheDebugLog(string strFilePath)
         {
-            int retCode = ConnectDebugLog(strFilePath);
-            return retCode;
+            return ConnectDebugLog(strFilePath);
         }
 
         internal static int StopGaucheDebugLog()
@@ -229,7 +228,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             try
             {
                 // Build the gauche discovery request.
-                int dwTimeoutMS = (int)EVLATROTools.EVLATRORegistry.GetDiscoveryTimeoutInSeconds() * 1000;
+                int dwTimeoutMS = EVLATROTools.EVLATRORegistry.GetDiscoveryTimeoutInSeconds() * 1000;
                 System.Xml.XmlDocument inputDoc = new System.Xml.XmlDocument();
                 string strInputDoc = String.Format("<gauche version='1.0'><command method='discoverUdp' waitForData='{0}' ipMask='{1}' ipSubnet='{2}' groupOrder='1'></command></gauche>", dwTimeoutMS, ipAddr.m_strNetworkMask, ipAddr.m_strIPAddr);
                 inputDoc.LoadXml(strInputDoc);

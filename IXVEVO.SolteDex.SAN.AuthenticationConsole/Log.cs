@@ -23,7 +23,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 return;
             }
 
-            if (EVLATRORegistry.IsSupportLogsEnabled(EVLATRORegistry.SupportLogsApp.eAuthConsole))
+            if (EVLATRORegistry.IsSupportLogsEnabled(EVLATRORegistry.SupportLogsApp.AuthenticationConsole))
             {
                 if (m_dbgLogger != null)
                 {
@@ -31,7 +31,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                     // in the same variable; the Replace below expects that path to still contain
                     // AuthConsole.
                     string s =  "AuthConsole";
-                    EVLATRORegistry.CreateLogFilePath(EVLATRORegistry.SupportLogsApp.eAuthConsole, ref s);
+                    EVLATRORegistry.CreateLogFilePath(EVLATRORegistry.SupportLogsApp.AuthenticationConsole, ref s);
                     m_dbgLogger.OpenLog(s, false);
 
                     // Every occurrence is replaced, so a path ending in AuthConsole.log becomes

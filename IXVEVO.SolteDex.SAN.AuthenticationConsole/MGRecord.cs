@@ -237,12 +237,10 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             if(m_pCredentialRec == null)
               m_pCredentialRec = new EvlatroCredentialRecord();
 
-            string recordString =  m_pCredentialRec.ToString() + "  State: " + StateToString(m_eState);
-
-            return recordString;
+            return m_pCredentialRec.ToString() + "  State: " + StateToString(m_eState);
         }
 
-        public enum DialogType { New, Properties, Wizard, eType_Add = New };
+        public enum DialogType { New, Properties, Wizard };
 
         /// <summary>
         /// Only the credential record is saved; the status and default flag stay in this object.

@@ -180,16 +180,17 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                     // Marks the record untested before the login attempt.
                     pRecord.SetState(MGRecord.MGRecordState.uninitialized);
 
-                    string strVsmNameOut;
-                    string strMGAddrOut;
+                    string strUserPermissions;
+                    string strTestResults;
                     Log.LogMessage("Background credential test loop - testing credentials for MG: " + pRecord.MGName);
-                    // testCredentials reports whether the login worked and hands back a name and
-                    // an address; the name then decides between success and a permission error.
-                    if (GaucheService.testCredentials(pRecord, out strVsmNameOut, out strMGAddrOut))
+                    // testCredentials reports whether the login worked and hands back the user's
+                    // permissions and the test's text; the permissions then decide between success
+                    // and a permission error.
+                    if (GaucheService.testCredentials(pRecord, out strUserPermissions, out strTestResults))
                     {
-                        // A login that works but returns any name other than this literal gives
-                        // permissionError, and the record is not saved.
-                        if (strVsmNameOut != "fffr") // this is NOT full VSM manager level service account
+                        // A login that works but returns any permissions other than this literal
+                        // gives permissionError, and the record is not saved.
+                        if (strUserPermissions != "fffr") // this is NOT full VSM manager level service account
                         {
                             pRecord.SetState(MGRecord.MGRecordState.permissionError);
                         }
@@ -217,7 +218,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                         Log.LogMessage("Background credential test loop - going to sleep");
                         // Delay in milliseconds, the unit Thread.Sleep takes; a value of 0 or less
                         // skips the sleep.
-                        iSleepDelay = (int) EVLATRORegistry.AASM_GetAuthConsoleDiscoverDelay();
+                        iSleepDelay = EVLATRORegistry.AASM_GetAuthConsoleDiscoverDelay();
                         if (iLoopBkgdTesting == 0 && nEmptyIPListCount> 0) // override, no sleep, MG records with empty IP list
                         {
                             iSleepDelay = 0;
@@ -404,9 +405,9 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 ResultNodes.Clear();
 
                 // firstly, ldad the default creedentials if they exist..
-                EvlatroCredentialRecord pRec = new EvlatroCredentialRecord();
-                // A return of 0 is taken as the default record being present.
-                if (EvlatroCredentialCache.getDefaultCredentials(out pRec) == 0)
+                EvlatroCredentialRecord pRec;
+                // Success is taken as the default record being present.
+                if (EvlatroCredentialCache.getDefaultCredentials(out pRec) == EvlatroCredentialCache.CACHE_ERROR_CODES.CREDCACHE_SUCCESS)
                 {
                     MGRecord pMGRec = new MGRecord(pRec);
                     // AddToNodeCollection takes m_lockNodeList again on this same thread, which
@@ -648,7 +649,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
                 PopupDlg_StoreVirtualPreferences dlgPreferences = new PopupDlg_StoreVirtualPreferences();
 
-                DialogResult result = SnapIn.Console.ShowDialog(dlgPreferences);
+                SnapIn.Console.ShowDialog(dlgPreferences);
             }
             catch (Exception ex)
             {
@@ -668,7 +669,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
                 PopupDlg_VMWarePreferences dlgPreferences = new PopupDlg_VMWarePreferences();
 
-                DialogResult result = SnapIn.Console.ShowDialog(dlgPreferences);
+                SnapIn.Console.ShowDialog(dlgPreferences);
             }
             catch (Exception ex)
             {
@@ -789,7 +790,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 
                 pPopup.Initialize(pMGRecordsAsChecked); // pass management groups both discoverd and stores in the cache(e.g from BK)
 
-                DialogResult result = SnapIn.Console.ShowDialog((System.Windows.Forms.Form)pPopup);
+                DialogResult result = SnapIn.Console.ShowDialog(pPopup);
 
                 if (result == DialogResult.OK)
                 {

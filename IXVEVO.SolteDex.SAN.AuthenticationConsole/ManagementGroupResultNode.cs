@@ -29,22 +29,22 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 return;
 
             // set the icon index
-            int iImageIndex = 1;
-            // For example, loginFailure selects image 5 and emptyIPList selects image 6; any state
-            // not listed here uses image 1.
+            int iImageIndex = AuthenticationConsoleSnapIn.IMAGE_IDX_NODE;
+            // For example, loginFailure selects the caution image and emptyIPList the question
+            // image; any state not listed here uses the node image.
             switch (m_pMGRec.GetState())
             {
                 case MGRecord.MGRecordState.permissionError:
-                    iImageIndex = 0;
+                    iImageIndex = AuthenticationConsoleSnapIn.IMAGE_IDX_KEY;
                     break;
                 case MGRecord.MGRecordState.loginFailure:
-                    iImageIndex = 5;
+                    iImageIndex = AuthenticationConsoleSnapIn.IMAGE_IDX_CAUTION;
                     break;
                 case MGRecord.MGRecordState.emptyIPList:
-                    iImageIndex = 6;
+                    iImageIndex = AuthenticationConsoleSnapIn.IMAGE_IDX_QUESTION;
                     break;
                 default:
-                    iImageIndex = 1;
+                    iImageIndex = AuthenticationConsoleSnapIn.IMAGE_IDX_NODE;
                     break;
             }
 

@@ -212,9 +212,9 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             
             // Get Default Credentials, if available
             EVLATROTools.EvlatroCredentialRecord pDefaultCred = null;
-            if (EVLATROTools.EvlatroCredentialCache.getDefaultCredentials(out pDefaultCred) == 0)
+            if (EVLATROTools.EvlatroCredentialCache.getDefaultCredentials(out pDefaultCred) == EVLATROTools.EvlatroCredentialCache.CACHE_ERROR_CODES.CREDCACHE_SUCCESS)
             {
-                // The default credential is offered only when the cache call returns 0. It is
+                // The default credential is offered only when the cache call succeeds. It is
                 // wrapped as an MGRecord marked as default so the control can offer it alongside
                 // the group's own values.
                 MGRecord pDefaultRec = new MGRecord(pDefaultCred);

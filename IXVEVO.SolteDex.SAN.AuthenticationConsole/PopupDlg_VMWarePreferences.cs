@@ -53,7 +53,6 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			m_wndChk_QuiesceGuestOS.Text = LocalizedStrings.DlgVMWare_CheckBox_VMWareQuiesceGuestEnabled;
 
 			m_wndLbl_VCenterHttpsPort.Text = LocalizedStrings.DlgVMWare_Lbl_VCenterHttpsPort;
-			string strVCenterHttpsPortHint = LocalizedStrings.DlgVMWare_Lbl_VCenterHttpsPortHint;
 			m_wndLbl_VCenterHttpsPortHint.Text = LocalizedStrings.DlgVMWare_Lbl_VCenterHttpsPortHint;
 			m_iVCenterPort = GetVCenterPort();
 			m_wndEdit_HttpsPort.Text = m_iVCenterPort.ToString();

@@ -47,7 +47,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 		/// </summary>
 		private MGRecord    m_pDefaultCredentialsRecord;
 		/// <summary>
-		/// In eType_Add mode the group name box is editable and takes focus; in other modes the
+		/// In New mode the group name box is editable and takes focus; in other modes the
 		/// user name box does.
 		/// </summary>
 		private MGRecord.DialogType m_eUsageType;
@@ -87,7 +87,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			{
             Log.LogMessage("UserCtrl_ManagementGroupCredentials - OnLoad - Usage Type: " + m_eUsageType);
 
-            if (m_eUsageType == MGRecord.DialogType.eType_Add)
+            if (m_eUsageType == MGRecord.DialogType.New)
 				{
                 Log.LogMessage("UserCtrl_ManagementGroupCredentials - OnLoad - focus MG Name");
 				m_wndEdit_MGName.Focus ();
@@ -105,7 +105,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             
             m_eUsageType = eType;
 
-			if (m_eUsageType == MGRecord.DialogType.eType_Add)
+			if (m_eUsageType == MGRecord.DialogType.New)
 				{
 				m_wndEdit_MGName.Focus ();
 				}
@@ -154,7 +154,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 			m_wndEdit_MGName.Text = pMGRec.MGName;
 			m_wndEdit_MGName.ReadOnly = true;
 
-			if (m_eUsageType == MGRecord.DialogType.eType_Add)
+			if (m_eUsageType == MGRecord.DialogType.New)
 				{
 				m_wndEdit_MGName.ReadOnly = false;
 				}
@@ -194,7 +194,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
 				m_wndChk_UseDefaultCredentials.Enabled = true;
 				}
             
-            if (m_eUsageType == MGRecord.DialogType.eType_Add)
+            if (m_eUsageType == MGRecord.DialogType.New)
                 {
                 m_wndEdit_MGName.Focus();
                 }
@@ -211,7 +211,7 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
             {
             Log.LogMessage("UserCtrl_ManagementGroupCredentials::AdjustFocus\n");
 
-            if (m_eUsageType == MGRecord.DialogType.eType_Add)
+            if (m_eUsageType == MGRecord.DialogType.New)
 				{
 				m_wndEdit_MGName.Focus ();
 				}
@@ -449,17 +449,17 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                 m_wndLbl_TestResults.Text = LocalizedStrings.DlgMG_Lbl_TestInProgress;
                 
                 m_wndLbl_TestResults.Update();
-                string errorMsg = "";
+                string userPermissions = "";
                 m_strLastTestResults = "";
-                // A true return means the test completed. errorMsg tells success from a permission
-                // problem, and the detail text goes straight into m_strLastTestResults.
-                bool testResult = GaucheService.testCredentials (recToTest, out errorMsg, out m_strLastTestResults);
+                // A true return means the test completed. userPermissions tells success from a
+                // permission problem, and the detail text goes straight into m_strLastTestResults.
+                bool testResult = GaucheService.testCredentials (recToTest, out userPermissions, out m_strLastTestResults);
                 if (testResult)
                     // we finished the test
                 {
-                    // Only this exact errorMsg counts as success. The whole copy, including the
+                    // Only these exact permissions count as success. The whole copy, including the
                     // chosen addresses and the typed password, then replaces the edited record.
-                    if (errorMsg == "fffr")    // The test is a success!
+                    if (userPermissions == "fffr")    // The test is a success!
                     {
                         recToTest.SetState(MGRecord.MGRecordState.loginSuccess);
                         m_pCredentialsRecord.CopyFrom(recToTest);
@@ -467,8 +467,8 @@ namespace IXVEVO.SolteDex.SAN.AuthenticationConsole
                     }
                     else
                     {
-                        // The test completed with any other message. The edited record stays as it
-                        // was, so the credentials still count as needing a test.
+                        // The test completed with any other permissions. The edited record stays as
+                        // it was, so the credentials still count as needing a test.
                         recToTest.SetState(MGRecord.MGRecordState.permissionError);
                     }
 
