@@ -1,6 +1,7 @@
 /*
- * Wraps generated VimApi25 proxy objects in EVLATRO.Vim classes, mainly those used to add or
- * remove a virtual machine's disks and network cards. Each data class keeps one proxy object in
+ * Wraps generated VimApi25 proxy objects in EVLATRO.Vim classes, mainly the OVF manager with its
+ * parameters and results, and those used to add or remove a virtual machine's disks and network
+ * cards. Each data class keeps one proxy object in
  * the inherited vim field, and every property reads or writes straight through to a field of that
  * object, so the wrappers hold no copy of the data. Nested objects and arrays cross over through
  * Utils.VimToEVLATRO on reads and Utils.EVLATROToVim on writes, and the result is cast to the
