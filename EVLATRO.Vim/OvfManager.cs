@@ -239,15 +239,14 @@ namespace EVLATRO.Vim
 			set { ((VimApi25.OvfCreateImportSpecParams)vim).entityName = value; }
 		}
 		public string Locale {
-			// Locale and DeploymentOption add a second cast to VimApi25.OvfManagerCommonParams to
-			// reach fields declared on that type. The cast chain compiles because both proxy types
-			// belong to one class hierarchy.
-			get { return ((VimApi25.OvfManagerCommonParams)(VimApi25.OvfCreateImportSpecParams)vim).locale; } //xsd:string
-			set { ((VimApi25.OvfManagerCommonParams)(VimApi25.OvfCreateImportSpecParams)vim).locale = value; }
+			// Locale and DeploymentOption are declared on VimApi25.OvfManagerCommonParams, which
+			// VimApi25.OvfCreateImportSpecParams derives from, so the one cast reaches them.
+			get { return ((VimApi25.OvfCreateImportSpecParams)vim).locale; } //xsd:string
+			set { ((VimApi25.OvfCreateImportSpecParams)vim).locale = value; }
 		}
 		public string DeploymentOption {
-			get { return ((VimApi25.OvfManagerCommonParams)(VimApi25.OvfCreateImportSpecParams)vim).deploymentOption; } //xsd:string
-			set { ((VimApi25.OvfManagerCommonParams)(VimApi25.OvfCreateImportSpecParams)vim).deploymentOption = value; }
+			get { return ((VimApi25.OvfCreateImportSpecParams)vim).deploymentOption; } //xsd:string
+			set { ((VimApi25.OvfCreateImportSpecParams)vim).deploymentOption = value; }
 		}
 		public ManagedObjectReference HostSystem {
 			// HostSystem goes through Utils.EVLATROToVim like the other references.
