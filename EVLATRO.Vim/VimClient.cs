@@ -331,8 +331,7 @@ namespace EVLATRO.Vim
 				// constructor taking (VimClient, ManagedObjectReference). A name with no such
 				// class or constructor makes this throw.
 				ObjectHandle handle = Activator.CreateInstance(null, "EVLATRO.Vim." + moRef.Type, false, BindingFlags.Default, null, param, null, null, null);
-				ViewBase viewBase = (ViewBase)handle.Unwrap();
-				return viewBase;
+				return (ViewBase)handle.Unwrap();
 			}
 			else
 			{
@@ -351,8 +350,7 @@ namespace EVLATRO.Vim
 		{
 			object[] param = { this, new ManagedObjectReference(obj) };
 			ObjectHandle handle = Activator.CreateInstance(null, "EVLATRO.Vim." + morType, false, BindingFlags.Default, null, param, null, null, null);
-			EntityViewBase eView = (EntityViewBase)handle.Unwrap();
-			return eView;
+			return (EntityViewBase)handle.Unwrap();
 		}
 		#endregion
 
