@@ -35,16 +35,16 @@ namespace EVLATRO.Vim
     {
       // The spec is converted to VimApi25 form before the call, and the reply is a reference to a
       // server task, not the results.
-      VimApi25.ManagedObjectReference result = _client.Service.SearchDatastore_Task(_mor, datastorePath, (VimApi25.HostDatastoreBrowserSearchSpec) Utils.EVLATROToVim(spec));
+      VimApi25.ManagedObjectReference taskRef = _client.Service.SearchDatastore_Task(_mor, datastorePath, (VimApi25.HostDatastoreBrowserSearchSpec) Utils.EVLATROToVim(spec));
 
-      if(result != null)
+      if(taskRef != null)
       {
-        Task task = (Task) _client.GetView(new ManagedObjectReference(result), null);
+        Task task = (Task) _client.GetView(new ManagedObjectReference(taskRef), null);
 
         // Busy lopp on the client to get the state of a task to be success /failure
         while(task.Info.State == TaskInfoState.running || task.Info.State == TaskInfoState.queued)
         {
-          task = (Task) _client.GetView(new ManagedObjectReference(result), null);
+          task = (Task) _client.GetView(new ManagedObjectReference(taskRef), null);
 
           System.Threading.Thread.Sleep(250);
         }

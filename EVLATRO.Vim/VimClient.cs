@@ -659,10 +659,10 @@ namespace EVLATRO.Vim
 						{
 							foreach (VimApi25.DynamicProperty pSet in obj.propSet)
 							{
-								string name = filter.Get(pSet.name);
+								string wantedValue = filter.Get(pSet.name);
 								// Get returns null for a name that is not a filter key, so
 								// properties the filter does not mention are ignored.
-								if (name != null && name == pSet.val.ToString())
+								if (wantedValue != null && wantedValue == pSet.val.ToString())
 								{
 									EntityViewBase eView = createEntityViewBase(morType, obj.obj);
 									items.Add(eView);
